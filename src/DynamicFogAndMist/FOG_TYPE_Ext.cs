@@ -1,0 +1,15 @@
+/*
+ * Adds isPlus to FOG_TYPE, which is true for the desktop plus-with-sky-haze, the desktop plus
+ * orthogonal, and the mobile simple, basic and orthogonal types.
+ */
+using UnityEngine;
+using UnityEngine.Rendering;
+
+namespace DynamicFogAndMist {
+    internal static class FOG_TYPE_Ext {
+        public static bool isPlus(this FOG_TYPE fogType) {
+            return fogType == FOG_TYPE.DesktopFogPlusWithSkyHaze || fogType == FOG_TYPE.MobileFogSimple || fogType == FOG_TYPE.MobileFogBasic || fogType == FOG_TYPE.MobileFogOrthogonal || fogType == FOG_TYPE.DesktopFogPlusOrthogonal;
+        }
+    }
+
+}

@@ -1,0 +1,20 @@
+/*
+ * Spins this object about its y axis at five degrees per second, independent of frame rate.
+ */
+using UnityEngine;
+
+public class cloud_rotation : MonoBehaviour {
+
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+	// Update is called once per frame
+	void Update () {
+		Vector3 rotation1 = transform.eulerAngles;
+		rotation1.y += Time.deltaTime * 5;
+		transform.eulerAngles = rotation1;
+	}
+}

@@ -1,0 +1,59 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class exit_level : MonoBehaviour {
+
+	// Use this for initialization
+	void Awake () {
+        FindObjectOfType<wait_script>().change_text();
+    }
+	
+	// Update is called once per frame
+	void Update () {
+		if(Input.GetKeyDown(KeyCode.Escape))
+        {
+            if (GameObject.Find("GameOver_Canvas").GetComponent<Canvas>().isActiveAndEnabled)
+            {
+                Application.LoadLevel("Home");
+            }
+            else if (GameObject.Find("Level_Complete_Canvas") != null && GameObject.Find("Level_Complete_Canvas").GetComponent<Canvas>().isActiveAndEnabled)
+            {
+                Application.LoadLevel("Home");
+            }
+            else if (GameObject.Find("Game_Complete_Canvas") != null && GameObject.Find("Game_Complete_Canvas").GetComponent<Canvas>().isActiveAndEnabled)
+            {
+                Application.LoadLevel("Home");
+            }
+            else if (GameObject.Find("Color_Picker_Canvas") != null && GameObject.Find("Color_Picker_Canvas").GetComponent<Canvas>().isActiveAndEnabled)
+            {
+                GameObject.Find("Color_Picker_Canvas").GetComponent<Canvas>().enabled = false;
+            }
+            else if (!GameObject.Find("Pause_Canvas").GetComponent<Canvas>().isActiveAndEnabled)
+            {
+                if (!GameObject.Find("wait_Canvas").GetComponent<Canvas>().isActiveAndEnabled)
+            {
+                snake_controller_level.pause_status = true;
+                snake_controller.pause_status = true;
+                snake_controller.locked = true;
+                snake_controller_level.locked = true;
+                if (GameObject.Find("Sphere").GetComponent<snake_controller>() != null)
+                {
+                    GameObject.Find("Sphere").GetComponent<snake_controller>().enabled = false;
+                }
+                if (GameObject.Find("Sphere").GetComponent<snake_controller_level>() != null)
+                {
+                    GameObject.Find("Sphere").GetComponent<snake_controller_level>().enabled = false;
+                }
+                GameObject.Find("Pause_Canvas").GetComponent<Animator>().SetTrigger("play");
+                GameObject.Find("bg_sound").GetComponent<AudioSource>().Pause();
+            }
+            }
+            else if (GameObject.Find("Pause_Canvas").GetComponent<Canvas>().isActiveAndEnabled)
+            {
+                GameObject.Find("Pause_Canvas").GetComponent<Animator>().SetTrigger("stop");
+                GameObject.Find("wait_Canvas").GetComponent<Canvas>().enabled = true;
+                FindObjectOfType<wait_script>().change_text();
+            }
+        }
+	}
+}

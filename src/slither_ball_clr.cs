@@ -1,0 +1,17 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class slither_ball_clr : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        FindObjectOfType<snake_color_picker>().slither_balls_clr_change();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+     
+    }
+}

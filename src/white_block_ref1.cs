@@ -1,0 +1,59 @@
+using UnityEngine;
+
+public class white_block_ref1 : MonoBehaviour
+{
+    public GameObject block_prefab;
+    // Start is called before the first frame update
+    void Start()
+    {
+        transform.GetChild(0).gameObject.GetComponent<Renderer>().material.color = FindObjectOfType<color_picker>().right_left_colors[GameObject.Find("color").GetComponent<color_picker>().i];
+        comman_script.mylist.Add(this.gameObject);
+    }
+
+
+    public void Update2()
+    {
+        Vector3 v3 = transform.localScale;
+        v3.z = block_ref.count;
+        transform.localScale = v3;
+    }
+
+    public void regenerate()
+    {
+        string v = "white_main_block_r_" + comman_script.white_block_r_count;
+        block_prefab = GameObject.Find("object_collector").gameObject.transform.Find(v).gameObject;
+        block_prefab.transform.localScale = Vector3.one;
+        block_prefab.SetActive(true);
+        if (comman_script.white_block_r_count < 24) comman_script.white_block_r_count++;
+        else comman_script.white_block_r_count = 0;
+        GameObject v1 = block_prefab;
+
+
+
+        v1.transform.localScale = Vector3.one;
+        Vector3 v = transform.Find("pos").transform.position;
+        if (block_ref.toggle == false)
+        {
+
+            v.z = v.z - 1.5f;
+            v.x = v.x + 1.5f;
+
+            Vector3 pos = v - new Vector3(0, 0, 1.5f);
+            Vector3 v2 = new Vector3(0, 90, 0);
+            v1.transform.position = v;
+            v1.transform.eulerAngles = new Vector3(0, 90, 0);
+        }
+        else
+        {
+            v.x = v.x - 1.5f;
+            v.z = v.z + 1.5f;
+          
+            v1.transform.position = v;
+            Vector3 v3 = new Vector3(0, 0, 0);
+            v1.transform.eulerAngles = new Vector3(0, 0, 0);
+        }
+
+        v1.AddComponent<white_block_ref1>();
+        Destroy(transform.GetComponent<white_block_ref1>());
+    }
+}
