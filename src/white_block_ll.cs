@@ -22,8 +22,8 @@ public class white_block_ll : MonoBehaviour
 
     public void regenerate()
     {
-        string v = "white_main_block_ll_" + comman_script.white_block_ll_count;
-        block_prefab = GameObject.Find("object_collector").gameObject.transform.Find(v).gameObject;
+        string block_name = "white_main_block_ll_" + comman_script.white_block_ll_count;
+        block_prefab = GameObject.Find("object_collector").gameObject.transform.Find(block_name).gameObject;
         block_prefab.transform.localScale = Vector3.one;
         if (block_prefab.transform.GetChild(1).childCount > 0)
         {

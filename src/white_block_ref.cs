@@ -20,8 +20,8 @@ public class white_block_ref : MonoBehaviour
 
     public void regenerate()
     {
-        string v = "white_main_block_l_" + comman_script.white_block_l_count;
-        block_prefab = GameObject.Find("object_collector").gameObject.transform.Find(v).gameObject;
+        string block_name = "white_main_block_l_" + comman_script.white_block_l_count;
+        block_prefab = GameObject.Find("object_collector").gameObject.transform.Find(block_name).gameObject;
         block_prefab.transform.localScale = Vector3.one;
         block_prefab.SetActive(true);
         if (comman_script.white_block_l_count < 24) comman_script.white_block_l_count++;

@@ -23,8 +23,8 @@ public class white_block_rr : MonoBehaviour
 
     public void regenerate()
     {
-        string v = "white_main_block_rr_" + comman_script.white_block_rr_count;
-        block_prefab = GameObject.Find("object_collector").gameObject.transform.Find(v).gameObject;
+        string block_name = "white_main_block_rr_" + comman_script.white_block_rr_count;
+        block_prefab = GameObject.Find("object_collector").gameObject.transform.Find(block_name).gameObject;
         if (block_prefab.transform.GetChild(1).childCount > 0)
         {
             Destroy(block_prefab.transform.GetChild(1).transform.GetChild(0).gameObject);
