@@ -15,6 +15,7 @@ namespace UnityEngine
     {
         public Color color = Color.white;
         public Texture mainTexture;
+        internal Renderer owner;
         public Vector2 mainTextureOffset;
         readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
         public Material() { }
@@ -29,7 +30,12 @@ namespace UnityEngine
     {
         public bool enabled = true;
         public Material sharedMaterial;
-        public Material material { get => sharedMaterial; set => sharedMaterial = value; }
+        /// <summary>As Unity: the first read gives this renderer its own copy of a shared material.</summary>
+        public Material material
+        {
+            get { if (sharedMaterial != null && sharedMaterial.owner != this) sharedMaterial = new Material(sharedMaterial) { name = sharedMaterial.name + " (Instance)", owner = this }; return sharedMaterial; }
+            set => sharedMaterial = value;
+        }
         public Material[] materials
         {
             get => sharedMaterial == null ? new Material[0] : new[] { sharedMaterial };
@@ -73,7 +79,7 @@ namespace UnityEngine
         public bool orthographic;
         public float orthographicSize = 5;
         public Color backgroundColor = Color.black;
-        public static Camera main => Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.CompareTag("MainCamera"));
+        public static Camera main => Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.enabled && c.CompareTag("MainCamera"));
         public Ray ScreenPointToRay(Vector3 p)
         {
             float aspect = (float)Screen.width / Screen.height;

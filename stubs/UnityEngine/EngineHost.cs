@@ -42,8 +42,10 @@ namespace UnityEngine
         }
 
         public static void SetScenes(params string[] names) { Scenes.Clear(); Scenes.AddRange(names); }
-        /// <summary>Registers an asset for Resources.Load under its path (without extension).</summary>
-        public static void Register(string path, Object asset) => resources[path] = asset;
+        /// <summary>Registers an asset for Resources.Load under its path (without extension); a GameObject becomes a prefab.</summary>
+        public static void Register(string path, Object asset) => resources[path] = asset is GameObject g ? MakePrefab(g) : asset;
+        /// <summary>Turns a GameObject into a prefab asset: out of the scene (not found, updated or woken), its copies live.</summary>
+        public static GameObject MakePrefab(GameObject g) { g.asset = true; objects.Remove(g); return g; }
 
         public static void PressKey(KeyCode key) => Input.pending_keys.Add(key);
         /// <summary>A mouse press (and its release) at a screen point on the next frame; sends OnMouseDown to the collider under it.</summary>
@@ -209,7 +211,7 @@ namespace UnityEngine
                 if (!g.activeInHierarchy) continue;
                 if (t.IsInstanceOfType(g)) yield return g;
                 foreach (var c in g.components.ToArray())
-                    if (!c.destroyed && t.IsInstanceOfType(c) && (!(c is Behaviour b) || b.enabled)) yield return c;
+                    if (!c.destroyed && t.IsInstanceOfType(c)) yield return c;
             }
         }
 

@@ -56,7 +56,7 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool active_self = true, keep_on_load;
+        internal bool active_self = true, keep_on_load, asset;
         string object_tag = "Untagged";
         public int layer;
         public Transform transform { get; }
@@ -76,7 +76,7 @@ namespace UnityEngine
         public string tag { get => object_tag; set => object_tag = value; }
         public bool CompareTag(string t) => object_tag == t;
         public bool activeSelf => active_self;
-        public bool activeInHierarchy => active_self && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        public bool activeInHierarchy => !asset && active_self && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         public void SetActive(bool value)
         {
             if (active_self == value) return;

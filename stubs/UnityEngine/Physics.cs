@@ -48,7 +48,9 @@ namespace UnityEngine
 
     public class Collider : Component
     {
-        public bool enabled = true;
+        bool is_enabled = true;
+        /// <summary>Turning a collider off drops its contacts, so turned on again it enters anew.</summary>
+        public bool enabled { get => is_enabled; set { is_enabled = value; if (!value) Physics.Forget(this); } }
         public bool isTrigger;
         public Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
         public virtual Bounds bounds => new Bounds(transform.position, Vector3.zero);
@@ -128,6 +130,7 @@ namespace UnityEngine
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
         internal static void Reset() { gravity = new Vector3(0, -9.81f, 0); touching.Clear(); }
 
+        internal static void Forget(Collider c) => touching.RemoveWhere(p => ReferenceEquals(p.Item1, c) || ReferenceEquals(p.Item2, c));
         static List<Collider> Active() => Object.FindObjectsOfType<Collider>().Where(c => c.enabled).ToList();
 
         internal static void Step(float dt)

@@ -50,6 +50,7 @@ namespace UnityEngine
             pending_keys.Clear();
             pressed_button = -1;
             if (pending_press.HasValue) { pressed_button = pending_press.Value.button; mousePosition = pending_press.Value.at; }
+            else if (pending_touches.Count > 0) { pressed_button = 0; mousePosition = pending_touches[0]; } // simulateMouseWithTouches
             else if (held_button >= 0) mousePosition = held_at;
             pending_press = null;
             touches = pending_touches.Select((p, i) => new Touch { fingerId = i, position = p, phase = TouchPhase.Began }).ToArray();
@@ -128,6 +129,7 @@ namespace UnityEngine
         public static Object Load(string path, Type type)
         {
             if (EngineHost.resources.TryGetValue(path, out var o) && type.IsInstanceOfType(o)) return o;
+            if (o is GameObject prefab && typeof(Component).IsAssignableFrom(type)) return prefab.GetComponent(type);
             if (type == typeof(Material) || type == typeof(AudioClip) || type == typeof(Sprite) || type == typeof(Texture))
             {
                 var blank = (Object)Activator.CreateInstance(type, true);
