@@ -18,7 +18,7 @@ public class Path : MonoBehaviour {
             return true;
 
         // Check for any change in child counts.
-        if (transform.childCount != anchers.Length+1)
+        if (transform.childCount != anchers.Length)
             return true;
 
         // Check child position data.

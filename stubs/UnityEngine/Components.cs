@@ -36,10 +36,18 @@ namespace UnityEngine
             get { if (sharedMaterial != null && sharedMaterial.owner != this) sharedMaterial = new Material(sharedMaterial) { name = sharedMaterial.name + " (Instance)", owner = this }; return sharedMaterial; }
             set => sharedMaterial = value;
         }
+        Material[] more = new Material[0];
+        /// <summary>All material slots (the first is material); as Unity, reading gives this renderer its own copies.</summary>
         public Material[] materials
         {
-            get => sharedMaterial == null ? new Material[0] : new[] { sharedMaterial };
-            set => sharedMaterial = value.Length > 0 ? value[0] : null;
+            get
+            {
+                if (sharedMaterial == null) return new Material[0];
+                for (int i = 0; i < more.Length; i++)
+                    if (more[i] != null && more[i].owner != this) more[i] = new Material(more[i]) { name = more[i].name + " (Instance)", owner = this };
+                return new[] { material }.Concat(more).ToArray();
+            }
+            set { sharedMaterial = value.Length > 0 ? value[0] : null; more = value.Skip(1).ToArray(); }
         }
         public bool isVisible => enabled && gameObject.activeInHierarchy;
     }
@@ -112,14 +120,15 @@ namespace UnityEngine
         public bool isPlaying => playing;
         public bool isStopped => !IsAlive();
         public void Play() => Play(true);
-        public void Play(bool with_children) { playing = true; age = 0; plays++; }
+        public void Play(bool with_children) { playing = true; age = 0; plays++; if (with_children) foreach (var c in Children()) c.Play(false); }
         public void Stop() => Stop(true);
-        public void Stop(bool with_children) { if (playing) { playing = false; age = System.Math.Max(age, duration); } }
+        public void Stop(bool with_children) { if (playing) { playing = false; age = System.Math.Max(age, duration); } if (with_children) foreach (var c in Children()) c.Stop(false); }
         public bool IsAlive() => IsAlive(true);
-        public bool IsAlive(bool with_children) => playing || age < duration + startLifetime;
+        public bool IsAlive(bool with_children) => playing || age < duration + startLifetime || with_children && Children().Any(c => c.IsAlive(false));
+        IEnumerable<ParticleSystem> Children() => GetComponentsInChildren<ParticleSystem>().Where(c => c != this);
         internal override void Tick(float dt)
         {
-            if (age == float.MaxValue && playOnAwake) Play();
+            if (age == float.MaxValue && playOnAwake) Play(false);
             age += dt;
             if (playing && !loop && age >= duration) playing = false;
         }

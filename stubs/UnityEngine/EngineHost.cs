@@ -204,9 +204,10 @@ namespace UnityEngine
         }
 
         // ---- find ----
+        /// <summary>Newest objects first, as Unity returns the latest instantiated match.</summary>
         internal static IEnumerable<Object> FindObjects(Type t)
         {
-            foreach (var g in Live())
+            foreach (var g in Live().Reverse())
             {
                 if (!g.activeInHierarchy) continue;
                 if (t.IsInstanceOfType(g)) yield return g;
@@ -271,7 +272,7 @@ namespace UnityEngine
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     bool serialized = f.IsPublic || f.IsDefined(typeof(SerializeField));
-                    if (f.IsInitOnly || (!builtin && (!serialized || f.IsNotSerialized))) continue;
+                    if (f.IsInitOnly || (!builtin && (!serialized || f.IsDefined(typeof(NonSerializedAttribute))))) continue;
                     f.SetValue(to, Remap(f.GetValue(from), map));
                 }
             if (from is Behaviour fb) ((Behaviour)to).enabled = fb.enabled;

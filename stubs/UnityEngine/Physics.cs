@@ -175,8 +175,8 @@ namespace UnityEngine
         {
             hit = default;
             bool found = false;
-            foreach (var c in Active())
-                if (c.Raycast(ray, out RaycastHit h, max_distance) && (!found || h.distance < hit.distance)) { hit = h; found = true; }
+            foreach (var c in Active())   // like Unity, a collider the ray starts inside is not hit
+                if (c.bounds.ClosestPoint(ray.origin) != ray.origin && c.Raycast(ray, out RaycastHit h, max_distance) && (!found || h.distance < hit.distance)) { hit = h; found = true; }
             return found;
         }
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float max_distance) => Raycast(new Ray(origin, direction), out hit, max_distance);
