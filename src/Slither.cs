@@ -255,6 +255,7 @@ public class Slither : MonoBehaviour
             {
                 AddTail(1);
                 hit_head();
+                pos = transform.position; pos.y = 0.2f;
             }
             int mask = LayerMask.GetMask("Default");
 
