@@ -396,6 +396,7 @@ public class Buttons_Event : MonoBehaviour
         PlayerPrefs.SetInt("game_resumed", 1);
         comman_script.isresumed = true;
         PlayerPrefs.SetInt("resume_score", int.Parse(GameObject.Find("score").GetComponent<Text>().text));
+        PlayerPrefs.SetFloat("record_snake_speed", snake_controller.snake_speed);
         comman_script.user_used_reward = true;
         Application.LoadLevel(Application.loadedLevel);
     }
