@@ -45,11 +45,11 @@ public class rotate_object_infinite : MonoBehaviour
             }
             else
             {
-                Vector3 temp = transform.localEulerAngles;
+                Vector3 temp = transform.eulerAngles;
 
                 temp.y -= Time.deltaTime * 20f;
 
-                transform.localEulerAngles = temp;
+                transform.eulerAngles = temp;
             }
 
 

@@ -147,7 +147,7 @@ public class rotate_specific_axis : MonoBehaviour
             }
             else
             {
-                Vector3 temp = transform.localEulerAngles;
+                Vector3 temp = transform.eulerAngles;
 
                 if (x_axis)
                 {
@@ -177,7 +177,7 @@ public class rotate_specific_axis : MonoBehaviour
                     else
                         temp.z -= Time.deltaTime * 100f;
                 }
-                transform.localEulerAngles = temp;
+                transform.eulerAngles = temp;
 
             }
 
