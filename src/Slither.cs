@@ -187,6 +187,7 @@ public class Slither : MonoBehaviour
                 }
                 Destroy(gameObject);           // destroy game object when empty 
             }
+            FBAds.instance.ShowInterstitial();
            
                 
             }// else

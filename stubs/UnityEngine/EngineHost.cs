@@ -64,10 +64,13 @@ namespace UnityEngine
 
         public static void Frame(float dt = 1f / 60f)
         {
+            Time.frameCount++;
             Input.BeginFrame();
             Time.unscaledDeltaTime = dt;
             Time.deltaTime = dt * Time.timeScale;
             Time.unscaledTime += dt;
+            Time.time += Time.deltaTime;
+            float frame_time = Time.time;
             RunStarts();
             fixed_accumulator += Time.deltaTime;
             float frame_delta = Time.deltaTime;
@@ -76,11 +79,12 @@ namespace UnityEngine
                 fixed_accumulator -= Time.fixedDeltaTime;
                 Time.deltaTime = Time.fixedDeltaTime;
                 Time.fixedTime += Time.fixedDeltaTime;
+                Time.time = Time.fixedTime;
                 ForEachBehaviour(b => Send(b, "FixedUpdate"));
                 Physics.Step(Time.fixedDeltaTime);
             }
             Time.deltaTime = frame_delta;
-            Time.time += frame_delta;
+            Time.time = frame_time;
             Input.SendMouseMessages();
             RunStarts();
             ForEachBehaviour(b => Send(b, "Update"));
@@ -91,7 +95,6 @@ namespace UnityEngine
             ForEachBehaviour(b => Send(b, "OnGUI"));
             RunDestroys();
             RunLoads();
-            Time.frameCount++;
         }
 
         static GameObject[] Live() => objects.Where(g => !g.destroyed).ToArray();
@@ -105,7 +108,7 @@ namespace UnityEngine
         {
             foreach (var g in Live())
                 foreach (var c in g.components.ToArray())
-                    if (c is MonoBehaviour b && !b.destroyed && b.awoken && !b.started && b.enabled && g.activeInHierarchy)
+                    if (c is MonoBehaviour b && !b.destroyed && b.awoken && !b.started && b.enabled && g.activeInHierarchy && !Dying(b))
                     {
                         b.started = true;
                         Send(b, "Start");
@@ -168,7 +171,17 @@ namespace UnityEngine
         }
 
         // ---- destroy ----
-        internal static void ScheduleDestroy(Object obj, float t) => destroys.Add((obj, Time.time + t));
+        internal static void ScheduleDestroy(Object obj, float t)
+        {
+            destroys.Add((obj, Time.time + t));
+            if (t <= 0) obj.dying = true;
+        }
+        static bool Dying(Component c)
+        {
+            if (c.dying) return true;
+            for (Transform t = c.transform; t != null; t = t.parent) if (t.gameObject.dying) return true;
+            return false;
+        }
         static void RunDestroys()
         {
             var due = destroys.Where(d => d.at <= Time.time + 1e-6f).ToList();
@@ -311,6 +324,7 @@ namespace UnityEngine
         }
         static bool Ready(Coroutine c)
         {
+            if (c.yield_frame == Time.frameCount) return false;
             switch (c.waiting)
             {
                 case WaitForSeconds w: return Time.time >= c.resume_at - 1e-6f;
@@ -337,6 +351,7 @@ namespace UnityEngine
                 object y = top.Current;
                 if (y is IEnumerator nested) { c.stack.Push(nested); continue; }
                 c.waiting = y;
+                c.yield_frame = Time.frameCount;
                 if (y is WaitForSeconds w) c.resume_at = Time.time + w.seconds;
                 return;
             }

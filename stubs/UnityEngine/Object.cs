@@ -11,7 +11,7 @@ namespace UnityEngine
     public class Object
     {
         static int next_id;
-        internal bool destroyed;
+        internal bool destroyed, dying;
         internal readonly int id = ++next_id;
         string object_name = "";
         public virtual string name { get => object_name; set => object_name = value; }
@@ -199,6 +199,7 @@ namespace UnityEngine
         internal string method;
         internal object waiting;
         internal float resume_at;
+        internal int yield_frame;
         internal bool done;
     }
 

@@ -81,7 +81,7 @@ public class FogDemoTests : SceneTest
         EngineHost.Frame(0.05f);
         Assert.True(Game.instance.score == 100 && hit.played.Count == 1 && mat.color == Color.cyan);
         Assert.Null(ball.GetComponent<Rigidbody>());
-        for (int i = 0; i < 18; i++) { EngineHost.Frame(0.05f); if (i % 2 == 1) shown.Add(ball.GetComponent<Renderer>().enabled); }
+        for (int i = 0; i < 19; i++) { EngineHost.Frame(0.05f); if (i % 2 == 1) shown.Add(ball.GetComponent<Renderer>().enabled); }
         Assert.Equal(new[] { false, true, false, true, false, true, false, true, false }, shown);
         Assert.Equal(System.MathF.Pow(0.8f, 10), cyl.transform.localScale.x, 3);
         EngineHost.Frame(0.05f);

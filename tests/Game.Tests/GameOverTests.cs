@@ -51,8 +51,10 @@ public class GameOverTests : SceneTest
         Score("12");
         Hit("left_block");
         Assert.Equal("1", T("snake_count"));
+        Assert.DoesNotContain("Interstitial shown: int", EngineHost.Log);
         Hit("right_block");
         Assert.Null(G("Sphere"));
+        Assert.Contains("Interstitial shown: int", EngineHost.Log);
         Assert.Equal(("0", "9"), (T("snake_count"), T("best_score_count")));
         Assert.False(On<AudioSource>("game_over_bg_sound"));
         buttons.Game_over_without_tap();

@@ -52,11 +52,11 @@ public class LightTests : SceneTest
         Assert.True(shape.activeSelf && !flicker.enabled);
         Assert.Equal(7 - 0.245f, flash.GetComponent<Light>().intensity, 3);
         Assert.Equal(5 - 0.0625f, slow.GetComponent<Light>().intensity, 3);
-        EngineHost.Frames(12, 0.02f);
+        EngineHost.Frames(13, 0.02f);
         Assert.False(shape.activeSelf);
         Assert.True(Mat(sided.GetChild(0).GetChild(5)) == "red" && Mat(sided.GetChild(1).GetChild(0)) == "navy_blue");
         Assert.Equal(Color.red, text.GetChild(0).GetComponent<TextMesh>().color);
-        Assert.Equal(0.52f, uv.sharedMaterial.mainTextureOffset.x, 3);
+        Assert.Equal(0.56f, uv.sharedMaterial.mainTextureOffset.x, 3);
         EngineHost.Frames(42, 0.02f);
         Assert.True(shape.activeSelf && flash == null && slow != null);
         Assert.Equal(new[] { "down" }, anim.triggers);
@@ -85,7 +85,7 @@ public class LightTests : SceneTest
         var seen = new System.Collections.Generic.List<string>();
         for (int tick = 0; tick < 8; tick++)
         {
-            EngineHost.Frames(4, 0.0625f);
+            EngineHost.Frames(tick < 1 ? 5 : 4, 0.0625f);
             int lit = Enumerable.Range(0, 6).Single(g => Mat(sided.GetChild(g).GetChild(0)) != "navy_blue");
             seen.Add(lit + Mat(sided.GetChild(lit).GetChild(3)));
             var red = labels.Cast<Transform>().Where(l => l.GetComponent<TextMesh>().color == Color.red);

@@ -98,12 +98,12 @@ public class SceneryMotionTests : SceneTest
         Assert.Equal("100 100 100", string.Join(" ", parents.Select(Allowed)));
         EngineHost.Frames(2, 0.1f);
         Assert.Equal("100 110 111", string.Join(" ", parents.Select(Allowed)));
-        Assert.Equal(new[] { 2, 1, 1 }, keys.Select(k => k.triggers.Count(t => t == "play")));
         EngineHost.Frames(4, 0.1f);
+        Assert.Equal(new[] { 3, 2, 2 }, keys.Select(k => k.triggers.Count(t => t == "play")));
         Assert.Equal("111 111 111", string.Join(" ", parents.Select(Allowed)));
         Assert.Equal(new[] { "down" }, pieces[0].triggers);
         Assert.Empty(pieces[1].triggers);
-        EngineHost.RunFor(1.3f, 0.1f);
+        EngineHost.RunFor(1.4f, 0.1f);
         Assert.All(pieces, p => Assert.Equal(new[] { "down", "small" }, p.triggers));
     }
 

@@ -96,7 +96,7 @@ public class ThemeTests : SceneTest
         Assert.Same(white_child.material, cyl1.sharedMaterial);
         Assert.Same(skin, applied_child.sharedMaterial);
         Assert.Equal(Color.white, first_child.material.color);
-        EngineHost.Frame(0.05f);
+        EngineHost.Frame(0.1f);
         Assert.Equal(C(.3f, 0, 0), first_child.material.color);
     }
 
@@ -131,7 +131,7 @@ public class ThemeTests : SceneTest
         part.gameObject.AddComponent<snake_gen_color>();
         Color Panel() => door.transform.GetChild(3).GetComponent<Renderer>().material.color;
 
-        EngineHost.RunFor(0.5f, 0.125f);
+        EngineHost.RunFor(0.625f, 0.125f);
         Assert.Equal(Color.blue, Panel());
         EngineHost.RunFor(0.5f, 0.125f);
         Assert.Equal(Color.white, Panel());
