@@ -21,8 +21,6 @@ namespace UnityEngine
         public Material() { }
         public Material(Material source) { name = source.name; color = source.color; mainTexture = source.mainTexture; mainTextureOffset = source.mainTextureOffset; }
         public void SetTextureOffset(string property, Vector2 offset) { offsets[property] = offset; if (property == "_MainTex") mainTextureOffset = offset; }
-        public Vector2 GetTextureOffset(string property) => offsets.TryGetValue(property, out var v) ? v : Vector2.zero;
-        public void SetColor(string property, Color c) { if (property == "_Color") color = c; }
         internal override Object Copy() => new Material(this);
     }
 
@@ -49,7 +47,6 @@ namespace UnityEngine
             }
             set { sharedMaterial = value.Length > 0 ? value[0] : null; more = value.Skip(1).ToArray(); }
         }
-        public bool isVisible => enabled && gameObject.activeInHierarchy;
     }
     public class MeshRenderer : Renderer { }
     public class SpriteRenderer : Renderer
@@ -61,11 +58,8 @@ namespace UnityEngine
     {
         public int positionCount;
         Vector3[] positions = new Vector3[0];
-        public bool useWorldSpace = true;
-        public void SetPosition(int i, Vector3 p) { if (i >= positions.Length) System.Array.Resize(ref positions, i + 1); positions[i] = p; }
         public Vector3 GetPosition(int i) => positions[i];
         public void SetPositions(Vector3[] ps) { positions = (Vector3[])ps.Clone(); positionCount = ps.Length; }
-        public void SetVertexCount(int n) => positionCount = n;
     }
     public class TextMesh : Component
     {
@@ -73,12 +67,10 @@ namespace UnityEngine
         public Color color = Color.white;
     }
 
-    public enum LightType { Spot, Directional, Point }
     public class Light : Behaviour
     {
         public float intensity = 1, range = 10;
         public Color color = Color.white;
-        public LightType type = LightType.Point;
     }
 
     public class Camera : Behaviour
@@ -86,7 +78,6 @@ namespace UnityEngine
         public float fieldOfView = 60, nearClipPlane = 0.3f, farClipPlane = 1000;
         public bool orthographic;
         public float orthographicSize = 5;
-        public Color backgroundColor = Color.black;
         public static Camera main => Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.enabled && c.CompareTag("MainCamera"));
         public Ray ScreenPointToRay(Vector3 p)
         {
@@ -101,13 +92,6 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        public struct MainModule
-        {
-            internal ParticleSystem ps;
-            public Color startColor { get => ps.start_color; set => ps.start_color = value; }
-            public bool loop { get => ps.loop; set => ps.loop = value; }
-            public float duration => ps.duration;
-        }
         internal Color start_color = Color.white;
         public bool loop, playOnAwake = true;
         /// <summary>Seconds one play lasts (plus the particles' lifetime) until the system is no longer alive.</summary>
@@ -115,10 +99,8 @@ namespace UnityEngine
         float age = float.MaxValue;
         bool playing;
         public int plays;
-        public MainModule main => new MainModule { ps = this };
         public Color startColor { get => start_color; set => start_color = value; }
         public bool isPlaying => playing;
-        public bool isStopped => !IsAlive();
         public void Play() => Play(true);
         public void Play(bool with_children) { playing = true; age = 0; plays++; if (with_children) foreach (var c in Children()) c.Play(false); }
         public void Stop() => Stop(true);
@@ -140,8 +122,6 @@ namespace UnityEngine
         public readonly List<string> triggers = new List<string>();
         public float speed = 1;
         public void SetTrigger(string name) => triggers.Add(name);
-        public void ResetTrigger(string name) { }
-        public void SetBool(string name, bool value) => triggers.Add(name + "=" + value);
         public void Play(string state) => triggers.Add(state);
     }
 
@@ -159,7 +139,6 @@ namespace UnityEngine
         public void PlayOneShot(AudioClip c, float volume_scale) => PlayOneShot(c);
         public void Stop() => playing = false;
         public void Pause() => playing = false;
-        public void UnPause() => playing = true;
         void OnEnable() { if (playOnAwake && clip != null) Play(); }
     }
     public static class AudioListener
@@ -171,8 +150,6 @@ namespace UnityEngine
     public static class RenderSettings
     {
         public static Material skybox;
-        public static bool fog;
-        public static Color fogColor;
     }
 
     public class Terrain : Behaviour

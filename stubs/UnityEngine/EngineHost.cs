@@ -14,7 +14,7 @@ namespace UnityEngine
         internal static List<GameObject> objects = new List<GameObject>();
         internal static List<(Object obj, float at)> destroys = new List<(Object, float)>();
         internal static List<Coroutine> coroutines = new List<Coroutine>();
-        internal class InvokeEntry { public MonoBehaviour owner; public string method; public float at, rate; }
+        internal class InvokeEntry { public MonoBehaviour owner; public string method; public float at; }
         internal static List<InvokeEntry> invokes = new List<InvokeEntry>();
         internal static Dictionary<string, Object> resources = new Dictionary<string, Object>();
         internal static List<AsyncOperation> loads = new List<AsyncOperation>();
@@ -137,7 +137,7 @@ namespace UnityEngine
             object r;
             try { r = m.Invoke(m.IsStatic ? null : c, args); }
             catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
-            if (r is IEnumerator e2 && c is MonoBehaviour mb) StartCoroutine(mb, e2, name);
+            if (r is IEnumerator e2 && c is MonoBehaviour mb) StartCoroutine(mb, e2);
         }
 
         // ---- activation ----
@@ -310,9 +310,9 @@ namespace UnityEngine
         }
 
         // ---- coroutines and invokes ----
-        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string method)
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
-            var c = new Coroutine { owner = owner, root = routine, method = method };
+            var c = new Coroutine { owner = owner };
             c.stack.Push(routine);
             coroutines.Add(c);
             Advance(c);
@@ -361,14 +361,14 @@ namespace UnityEngine
             foreach (var c in coroutines.ToArray())
                 if (!c.done && !c.owner.destroyed && c.owner.go.activeInHierarchy && Ready(c)) Advance(c);
         }
-        internal static void AddInvoke(MonoBehaviour owner, string method, float time, float rate) =>
-            invokes.Add(new InvokeEntry { owner = owner, method = method, at = Time.time + time, rate = rate });
+        internal static void AddInvoke(MonoBehaviour owner, string method, float time) =>
+            invokes.Add(new InvokeEntry { owner = owner, method = method, at = Time.time + time });
         static void RunInvokes()
         {
             foreach (var i in invokes.Where(x => x.at <= Time.time + 1e-6f).ToArray())
             {
                 if (!invokes.Contains(i)) continue;
-                if (i.rate > 0) i.at += i.rate; else invokes.Remove(i);
+                invokes.Remove(i);
                 if (!i.owner.destroyed) Send(i.owner, i.method);
             }
         }

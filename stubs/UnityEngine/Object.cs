@@ -15,7 +15,6 @@ namespace UnityEngine
         internal readonly int id = ++next_id;
         string object_name = "";
         public virtual string name { get => object_name; set => object_name = value; }
-        public int GetInstanceID() => id;
 
         public static bool operator ==(Object a, Object b)
         {
@@ -149,7 +148,6 @@ namespace UnityEngine
             return null;
         }
         public static GameObject FindGameObjectWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
-        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
         public static GameObject[] FindGameObjectsWithTag(string tag) =>
             EngineHost.objects.Where(g => !g.destroyed && g.activeInHierarchy && g.tag == tag).ToArray();
     }
@@ -195,8 +193,6 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
-        internal IEnumerator root;
-        internal string method;
         internal object waiting;
         internal float resume_at;
         internal int yield_frame;
@@ -205,28 +201,18 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        public bool useGUILayout = true;
         public static void print(object message) => Debug.Log(message);
 
-        public Coroutine StartCoroutine(IEnumerator routine) => EngineHost.StartCoroutine(this, routine, null);
+        public Coroutine StartCoroutine(IEnumerator routine) => EngineHost.StartCoroutine(this, routine);
         public Coroutine StartCoroutine(string method) => StartCoroutine(method, null);
         public Coroutine StartCoroutine(string method, object value)
         {
             var m = EngineHost.FindMethod(GetType(), method, value == null ? 0 : 1);
             var routine = (IEnumerator)m.Invoke(this, value == null ? null : new[] { value });
-            return EngineHost.StartCoroutine(this, routine, method);
+            return EngineHost.StartCoroutine(this, routine);
         }
-        public void StopCoroutine(IEnumerator routine) => EngineHost.StopCoroutines(c => c.owner == this && c.root == routine);
-        public void StopCoroutine(Coroutine routine) => EngineHost.StopCoroutines(c => c == routine);
-        public void StopCoroutine(string method) => EngineHost.StopCoroutines(c => c.owner == this && c.method == method);
-        public void StopAllCoroutines() => EngineHost.StopCoroutines(c => c.owner == this);
 
-        public void Invoke(string method, float time) => EngineHost.AddInvoke(this, method, time, -1);
-        public void InvokeRepeating(string method, float time, float rate) => EngineHost.AddInvoke(this, method, time, rate);
-        public void CancelInvoke() => EngineHost.invokes.RemoveAll(i => i.owner == this);
-        public void CancelInvoke(string method) => EngineHost.invokes.RemoveAll(i => i.owner == this && i.method == method);
-        public bool IsInvoking(string method) => EngineHost.invokes.Any(i => i.owner == this && i.method == method);
-        public bool IsInvoking() => EngineHost.invokes.Any(i => i.owner == this);
+        public void Invoke(string method, float time) => EngineHost.AddInvoke(this, method, time);
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
@@ -239,7 +225,4 @@ namespace UnityEngine
     }
     [AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string h) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string t) { } }
 }

@@ -37,7 +37,6 @@ namespace UnityEngine
         public static Vector3 mousePosition;
         public static Touch[] touches = new Touch[0];
         public static int touchCount => touches.Length;
-        public static Touch GetTouch(int i) => touches[i];
 
         internal static void Reset()
         {
@@ -69,7 +68,6 @@ namespace UnityEngine
         public static bool GetKeyDown(KeyCode key) => keys_down.Contains(key);
         public static bool GetKeyDown(string key) => Enum.TryParse(key, true, out KeyCode k) && keys_down.Contains(k);
         public static bool GetMouseButtonDown(int button) => pressed_button == button;
-        public static bool GetMouseButton(int button) => pressed_button == button || held_button == button;
         public static float GetAxis(string axis) => axes.TryGetValue(axis, out float v) ? v : 0;
     }
 
@@ -80,12 +78,7 @@ namespace UnityEngine
         public static int GetInt(string key, int default_value = 0) => values.TryGetValue(key, out var v) && v is int i ? i : default_value;
         public static void SetFloat(string key, float value) => values[key] = value;
         public static float GetFloat(string key, float default_value = 0) => values.TryGetValue(key, out var v) && v is float f ? f : default_value;
-        public static void SetString(string key, string value) => values[key] = value;
-        public static string GetString(string key, string default_value = "") => values.TryGetValue(key, out var v) && v is string s ? s : default_value;
-        public static bool HasKey(string key) => values.ContainsKey(key);
-        public static void DeleteKey(string key) => values.Remove(key);
         public static void DeleteAll() => values.Clear();
-        public static void Save() { }
     }
 
     public enum RuntimePlatform { WindowsEditor = 7, WindowsPlayer = 2, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
@@ -144,8 +137,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { EngineHost.Log.Add(message?.ToString()); }
-        public static void LogWarning(object message) => Log(message);
-        public static void LogError(object message) => Log(message);
     }
 
     public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }

@@ -41,18 +41,6 @@ namespace UnityEngine
         public int childCount => children.Count;
         public Transform GetChild(int i) => children[i];
         public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
-        public int GetSiblingIndex() => parent_transform == null ? 0 : parent_transform.children.IndexOf(this);
-        public void SetSiblingIndex(int i)
-        {
-            if (parent_transform == null) return;
-            parent_transform.children.Remove(this);
-            parent_transform.children.Insert(Mathf.Clamp(i, 0, parent_transform.children.Count), this);
-        }
-        public bool IsChildOf(Transform p)
-        {
-            for (Transform t = this; t != null; t = t.parent_transform) if (t == p) return true;
-            return false;
-        }
 
         public void SetParent(Transform p) => SetParent(p, true);
         public void SetParent(Transform p, bool world_position_stays)
@@ -75,7 +63,6 @@ namespace UnityEngine
             EngineHost.ApplyActiveChanges(before);
         }
         static float Div(float a, float b) => b == 0 ? 0 : a / b;
-        public void DetachChildren() { foreach (Transform c in children.ToArray()) c.parent = null; }
 
         public Transform Find(string path)
         {
@@ -97,8 +84,6 @@ namespace UnityEngine
             return new Vector3(Div(v.x, s.x), Div(v.y, s.y), Div(v.z, s.z));
         }
         public Vector3 TransformDirection(Vector3 d) => rotation * d;
-        public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
-        public Vector3 TransformVector(Vector3 v) => rotation * Vector3.Scale(lossyScale, v);
 
         public void Translate(Vector3 t) => Translate(t, Space.Self);
         public void Translate(Vector3 t, Space space) => position += space == Space.Self ? TransformDirection(t) : t;

@@ -9,8 +9,6 @@ namespace UnityEngine.Events
     {
         readonly List<UnityAction> listeners = new List<UnityAction>();
         public void AddListener(UnityAction call) => listeners.Add(call);
-        public void RemoveListener(UnityAction call) => listeners.Remove(call);
-        public void RemoveAllListeners() => listeners.Clear();
         public void Invoke() { foreach (var l in listeners.ToArray()) l(); }
         internal UnityEvent Copy() { var e = new UnityEvent(); e.listeners.AddRange(listeners); return e; }
     }
@@ -35,7 +33,6 @@ namespace UnityEngine.UI
     }
     public class Button : Behaviour
     {
-        public bool interactable = true;
         public Events.UnityEvent onClick = new Events.UnityEvent();
     }
 }
