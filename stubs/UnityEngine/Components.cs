@@ -75,16 +75,12 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public float fieldOfView = 60, nearClipPlane = 0.3f, farClipPlane = 1000;
-        public bool orthographic;
-        public float orthographicSize = 5;
+        public float fieldOfView = 60;
         public static Camera main => Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.enabled && c.CompareTag("MainCamera"));
         public Ray ScreenPointToRay(Vector3 p)
         {
             float aspect = (float)Screen.width / Screen.height;
             float nx = 2 * p.x / Screen.width - 1, ny = 2 * p.y / Screen.height - 1;
-            if (orthographic)
-                return new Ray(transform.TransformPoint(new Vector3(nx * orthographicSize * aspect, ny * orthographicSize, 0)), transform.forward);
             float tan = Mathf.Sin(fieldOfView * Mathf.Deg2Rad / 2) / Mathf.Cos(fieldOfView * Mathf.Deg2Rad / 2);
             return new Ray(transform.position, transform.TransformDirection(new Vector3(nx * tan * aspect, ny * tan, 1)));
         }
@@ -129,7 +125,7 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1, pitch = 1;
-        public bool loop, mute, playOnAwake = true;
+        public bool loop, playOnAwake = true;
         bool playing;
         /// <summary>Every clip it was asked to play, in order.</summary>
         public readonly List<string> played = new List<string>();

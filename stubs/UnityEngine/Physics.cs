@@ -20,7 +20,6 @@ namespace UnityEngine
         public float distance;
         public Collider collider;
         public Transform transform => collider?.transform;
-        public Rigidbody rigidbody => collider?.attachedRigidbody;
     }
 
     public struct Bounds
@@ -105,7 +104,7 @@ namespace UnityEngine
     {
         public bool isKinematic, useGravity = true;
         public float mass = 1;
-        public Vector3 velocity, angularVelocity;
+        public Vector3 velocity;
         Vector3 force;
         public void AddForce(Vector3 f) => AddForce(f, ForceMode.Force);
         public void AddForce(Vector3 f, ForceMode mode)

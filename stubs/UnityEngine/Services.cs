@@ -18,12 +18,9 @@ namespace UnityEngine
     }
 
     public enum KeyCode { None = 0, Escape = 27, Space = 32, F1 = 282 }
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-    public struct Touch
+        public struct Touch
     {
-        public int fingerId;
         public Vector2 position;
-        public TouchPhase phase;
     }
 
     public static class Input
@@ -52,7 +49,7 @@ namespace UnityEngine
             else if (pending_touches.Count > 0) { pressed_button = 0; mousePosition = pending_touches[0]; } // simulateMouseWithTouches
             else if (held_button >= 0) mousePosition = held_at;
             pending_press = null;
-            touches = pending_touches.Select((p, i) => new Touch { fingerId = i, position = p, phase = TouchPhase.Began }).ToArray();
+            touches = pending_touches.Select(p => new Touch { position = p }).ToArray();
             pending_touches.Clear();
         }
         internal static void SendMouseMessages()
