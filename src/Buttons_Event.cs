@@ -222,7 +222,7 @@ public class Buttons_Event : MonoBehaviour
         GameObject.Find("score").GetComponent<Text>().text = 0.ToString();
         snake_controller.collide_with_wall = false;
         snake_controller.toggle_clicked = false;
-        FindObjectOfType<snake_controller>().record_speed = 0;
+        snake_controller.record_speed = 0;
         Application.LoadLevel(Application.loadedLevel);
     }
 
@@ -236,7 +236,7 @@ public class Buttons_Event : MonoBehaviour
         GameObject.Find("score").GetComponent<Text>().text = 0.ToString();
         snake_controller.collide_with_wall = false;
         snake_controller.toggle_clicked = false;
-        FindObjectOfType<snake_controller>().record_speed = 0;
+        snake_controller.record_speed = 0;
         comman_script.user_used_reward = false;
         Application.LoadLevel(Application.loadedLevel);
     }
@@ -396,7 +396,7 @@ public class Buttons_Event : MonoBehaviour
         PlayerPrefs.SetInt("game_resumed", 1);
         comman_script.isresumed = true;
         PlayerPrefs.SetInt("resume_score", int.Parse(GameObject.Find("score").GetComponent<Text>().text));
-        PlayerPrefs.SetFloat("record_snake_speed", snake_controller.snake_speed);
+        PlayerPrefs.SetFloat("record_snake_speed", snake_controller.collide_with_wall ? snake_controller.record_speed : snake_controller.snake_speed);
         comman_script.user_used_reward = true;
         Application.LoadLevel(Application.loadedLevel);
     }

@@ -211,13 +211,14 @@ public class FBAds : MonoBehaviour
         rewardedVideoAd.RewardedVideoAdDidClick = (delegate () {
             Debug.Log("RewardedVideo ad clicked.");
         });
-        // Closing disposes the rewarded ad but does not start a new load; the next load comes from
-        // ShowRewardedVideo.
+        // Closing disposes the closed ad, not the next one that ShowRewardedVideo already requested;
+        // it does not start a new load.
+        AudienceNetwork.RewardedVideoAd closed_ad = rewardedVideoAd;
         rewardedVideoAd.RewardedVideoAdDidClose = (delegate () {
             Debug.Log("Rewarded video ad did close.");
-            if (rewardedVideoAd != null)
+            if (closed_ad != null)
             {
-                rewardedVideoAd.Dispose();
+                closed_ad.Dispose();
             }
         });
 

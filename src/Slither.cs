@@ -187,7 +187,6 @@ public class Slither : MonoBehaviour
                 }
                 Destroy(gameObject);           // destroy game object when empty 
             }
-            FBAds.instance.ShowInterstitial();
            
                 
             }// else

@@ -23,7 +23,7 @@ public class snake_controller : MonoBehaviour {
     bool starting_lock;
     public static bool pause_status=false;
     public Material store_it;
-    public float record_speed;
+    public static float record_speed;
     public static bool collide_with_wall = false;
     public static bool toggle_clicked;
     int score_anim_count;

@@ -1,6 +1,7 @@
 // Stand-in for the Audience Network ad service (no server, no ad is drawn): LoadAd reports loaded through the
 // DidLoad delegate when the placement id (the part after a test prefix's '#') is not empty, else an error through
-// DidFailWithError; Show logs and counts the ad shown; Close is the user closing it.
+// DidFailWithError; Show logs and counts the ad shown, and refuses a disposed ad (returns false, nothing shown);
+// Close is the user closing it.
 using System;
 using UnityEngine;
 
@@ -27,10 +28,13 @@ namespace AudienceNetwork
             if (placementId.Substring(placementId.LastIndexOf('#') + 1).Length > 0) loaded?.Invoke();
             else failed?.Invoke("No fill: empty placement id");
         }
-        protected void Shown(string kind)
+        protected bool Shown(string kind, Action impression)
         {
+            if (disposed) return false;
             shown_count++;
             Debug.Log(kind + " shown: " + placementId);
+            impression?.Invoke();
+            return true;
         }
         public static implicit operator bool(AdBase ad) => ad != null && !ad.disposed;
     }
@@ -41,7 +45,7 @@ namespace AudienceNetwork
         public FBInterstitialAdBridgeErrorCallback InterstitialAdDidFailWithError;
         public InterstitialAd(string placement_id) : base(placement_id) { }
         public void LoadAd() => Load(() => InterstitialAdDidLoad?.Invoke(), e => InterstitialAdDidFailWithError?.Invoke(e));
-        public bool Show() { Shown("Interstitial"); InterstitialAdWillLogImpression?.Invoke(); return true; }
+        public bool Show() => Shown("Interstitial", () => InterstitialAdWillLogImpression?.Invoke());
         public void Close() => interstitialAdDidClose?.Invoke();
     }
 
@@ -54,7 +58,7 @@ namespace AudienceNetwork
         public double shown_at = -1;
         public AdView(string placement_id, AdSize size) : base(placement_id) { this.size = size; }
         public void LoadAd() => Load(() => AdViewDidLoad?.Invoke(), e => AdViewDidFailWithError?.Invoke(e));
-        public bool Show(double y) { shown_at = y; Shown("Banner"); AdViewWillLogImpression?.Invoke(); return true; }
+        public bool Show(double y) => Shown("Banner", () => { shown_at = y; AdViewWillLogImpression?.Invoke(); });
     }
 
     public class RewardedVideoAd : AdBase
@@ -65,7 +69,7 @@ namespace AudienceNetwork
         public readonly RewardData rewardData;
         public RewardedVideoAd(string placement_id, RewardData reward_data) : base(placement_id) { rewardData = reward_data; }
         public void LoadAd() => Load(() => RewardedVideoAdDidLoad?.Invoke(), e => RewardedVideoAdDidFailWithError?.Invoke(e));
-        public bool Show() { Shown("RewardedVideo"); RewardedVideoAdWillLogImpression?.Invoke(); return true; }
+        public bool Show() => Shown("RewardedVideo", () => RewardedVideoAdWillLogImpression?.Invoke());
         public void Close() => RewardedVideoAdDidClose?.Invoke();
     }
 }

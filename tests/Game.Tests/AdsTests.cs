@@ -49,8 +49,11 @@ public class AdsTests : SceneTest
         var next = Ad<InterstitialAd>(ads, "interstitialAd");
         Assert.NotSame(first, next);
         Assert.Equal("inter", next.placementId);
+        var video = Ad<RewardedVideoAd>(ads, "rewardedVideoAd");
         FBAds.instance.ShowRewardedVideo();
-        Assert.Equal(shown + 2, AdBase.shown_count);
+        video.Close();  // the user closes it; the next one is still shown
+        FBAds.instance.ShowRewardedVideo();
+        Assert.Equal(shown + 3, AdBase.shown_count);
         Assert.Equal("video", Ad<RewardedVideoAd>(ads, "rewardedVideoAd").placementId);
     }
 

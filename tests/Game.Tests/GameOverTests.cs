@@ -23,13 +23,13 @@ public class GameOverTests : SceneTest
         Load();
         F(55);
         Score("7");
+        float speed = snake_controller.snake_speed;  // the speed before the wall hits
         for (int i = 0; i < 5 && G("Sphere") != null; i++) Hit("rr");
         Assert.True(G("Sphere") == null && G("bg_sound") == null);
         Assert.Equal(("7", "0"), (T("score_count_1"), T("snake_count")));
         Assert.Equal("play", Anim("GameOver_Canvas")[0]);
         Assert.True(On<AudioSource>("game_over_bg_sound"));
         Assert.Contains("Interstitial shown: int", EngineHost.Log);
-        float speed = snake_controller.snake_speed;
         Find<Buttons_Event>().continue_game();
         F();
         Assert.Equal(("7", speed), (T("score"), snake_controller.snake_speed));
@@ -51,10 +51,9 @@ public class GameOverTests : SceneTest
         Score("12");
         Hit("left_block");
         Assert.Equal("1", T("snake_count"));
-        Assert.DoesNotContain("Interstitial shown: int", EngineHost.Log);
         Hit("right_block");
         Assert.Null(G("Sphere"));
-        Assert.Contains("Interstitial shown: int", EngineHost.Log);
+        Assert.DoesNotContain("Interstitial shown: int", EngineHost.Log);
         Assert.Equal(("0", "9"), (T("snake_count"), T("best_score_count")));
         Assert.False(On<AudioSource>("game_over_bg_sound"));
         buttons.Game_over_without_tap();
@@ -72,8 +71,10 @@ public class GameOverTests : SceneTest
         Statics();
         var buttons = Load();
         Score("5");
-        comman_script.isresumed = comman_script.user_used_reward = snake_controller.collide_with_wall = true;
+        comman_script.isresumed = comman_script.user_used_reward = true;
         PlayerPrefs.SetInt("resume_score", 5);
+        Hit("rr");  // game over: the snake is gone
+        Assert.Null(G("Sphere"));
         buttons.restart_endless();
         Assert.Equal("0", T("score"));
         Assert.False(comman_script.isresumed || snake_controller.collide_with_wall);

@@ -18,7 +18,7 @@ public class ThemeTests : SceneTest
     public void Picker_marks_the_saved_colour_and_a_tap_saves_and_paints_snake_and_balls()
     {
         SoundManager.fx_allowed = true;
-        PlayerPrefs.SetInt("snake_color", 1);
+        PlayerPrefs.SetInt("snake_color", 2);
         Add<AudioManager>("AudioManager");
         var colors = Obj("colors", Obj("Color_Picker_Canvas", null, typeof(Canvas)).transform).transform;
         var buttons = new Button[3];
@@ -39,21 +39,21 @@ public class ThemeTests : SceneTest
         var ball_skin = Rend("skin", ball.transform);
         string Ticks() => string.Concat(colors.Cast<Transform>().Select(b => b.GetChild(0).gameObject.activeSelf ? 1 : 0));
         EngineHost.Frame(0.1f);
-        Assert.Equal("010", Ticks());
+        Assert.Equal("001", Ticks());
         Assert.Equal("red_emmisive", tail.sharedMaterial.name);   // the new part flashes
         Assert.Equal(Vector3.one * 2, tail.transform.localScale);
 
-        buttons[2].onClick.Invoke();
-        Assert.Equal("001", Ticks());
-        Assert.Equal(2, PlayerPrefs.GetInt("snake_color"));
+        buttons[1].onClick.Invoke();
+        Assert.Equal("010", Ticks());
+        Assert.Equal(1, PlayerPrefs.GetInt("snake_color"));
         Assert.Same(tail_mat, tail.material);             // the flash ends on the part's own material
-        Assert.All(new[] { head, tail, ball_skin }, r => Assert.Equal(C(0, 1, 1), r.material.color));
+        Assert.All(new[] { head, tail, ball_skin }, r => Assert.Equal(C(0, 0.5f, 1), r.material.color));
 
-        // a ball that comes later takes the picker's colour at its start
+        // a ball that comes later takes the chosen picker's colour at its start
         var late = Rend("skin", Rend("late", null, "ref_collider").transform);
         late.transform.parent.gameObject.AddComponent<slither_ball_clr>();
         EngineHost.Frame(0.1f);
-        Assert.Equal(colors.GetChild(2).GetComponent<Image>().color, late.material.color);
+        Assert.Equal(colors.GetChild(1).GetComponent<Image>().color, late.material.color);
     }
 
     [Fact]
