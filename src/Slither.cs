@@ -542,9 +542,12 @@ public class Slither : MonoBehaviour
         }
         else
         {
-            // brand new tail:
+            // brand new tail, on the path Awake lays down:
 
             points.Clear();
+            points.Add(transform.position - new Vector3(-500, 0, -1000));
+            points.Add(transform.position - new Vector3(-500, 0, -500));
+            points.Add(transform.position - new Vector3(0, 0, -500));
             var tail = (Tail) null;
             even = false;
 
@@ -572,6 +575,7 @@ public class Slither : MonoBehaviour
                 {
                     tail.leader = tail_parts[tail_parts.Count - 1].transform;
                 }               
+                tail.current_index = 3;
                 tail_parts.Add(g.GetComponent<Tail>());
 
             

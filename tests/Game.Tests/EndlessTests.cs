@@ -221,6 +221,14 @@ public class EndlessTests : SceneTest
             Assert.Equal((3 - i, "small"), (slither.tail_parts.Count, last.GetComponent<Animator>().triggers[0]));
         }
         Assert.Equal(3, Anim("slither_length_score").Count);
+        // A bare head grows back part by part on two rows of two balls, and the parts follow it round a turn.
+        PlayerPrefs.SetInt("first_play_endless", 1);
+        Ball(); Ball();
+        snake_controller.pause_status = false;
+        F(10); Tap(); F(10);
+        snake_controller.pause_status = true;
+        Assert.Equal(("5", 4), (T("snake_count"), slither.tail_parts.Count));
+        Assert.All(slither.tail_parts.Select((t, i) => (t.transform.position - snake.position + Vector3.forward * 0.2f * (i + 1)).magnitude), d => Assert.True(d < 0.01f));
         Assert.Equal(1, PlayerPrefs.GetInt("slither_length1"));
         var mid = Hit("middle_block");
         Assert.Equal("red_emmisive", mid.GetComponent<Renderer>().sharedMaterial.name);
