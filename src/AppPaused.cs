@@ -3,7 +3,7 @@
  * back, it opens the pause menu through Buttons_Event.Pause. It skips that step while a countdown
  * runs or while a game-over, level-complete or game-complete canvas is showing. OnApplicationFocus
  * and OnApplicationPause run the same checks, so either callback alone is enough to pause on
- * return.
+ * return; the first to run clears isPaused, so the other one does not pause again.
  */
 using UnityEngine;
 
@@ -27,7 +27,7 @@ public class AppPaused : MonoBehaviour {
 
             // The scene must hold an active object named GameOver_Canvas with a Canvas. The two
             // completion canvases may be missing, and a missing one counts as not showing.
-            if (!call_wait_function.countdown_started && !GameObject.Find("GameOver_Canvas").GetComponent<Canvas>().isActiveAndEnabled) {
+            if (isPaused && !call_wait_function.countdown_started && !GameObject.Find("GameOver_Canvas").GetComponent<Canvas>().isActiveAndEnabled) {
 
             if (GameObject.Find("Level_Complete_Canvas") == null)
             {
@@ -59,7 +59,7 @@ public class AppPaused : MonoBehaviour {
             isPaused = true;     
         } else {
 
-             if (!call_wait_function.countdown_started && !GameObject.Find("GameOver_Canvas").GetComponent<Canvas>().isActiveAndEnabled) {
+             if (isPaused && !call_wait_function.countdown_started && !GameObject.Find("GameOver_Canvas").GetComponent<Canvas>().isActiveAndEnabled) {
                    if (GameObject.Find("Level_Complete_Canvas") == null)
                     {
                         FindObjectOfType<Buttons_Event>().Pause();

@@ -94,7 +94,7 @@ public class DigitalCountdown : MonoBehaviour
 
 
         }
-        if (secondsRemaining == 0)
+        else if (secondsRemaining == 0)
         {
             textClock.text = "Go";
             

@@ -2,9 +2,9 @@
  * Loads and shows Audience Network banner, interstitial and rewarded video ads from a single
  * object that survives scene loads. Start requests each ad type whose placement id is set. Load
  * callbacks set ready flags, and the Show methods check them. A Show call displays the ad only
- * when it is ready, then clears the flag and requests the next ad; otherwise it just starts a
- * load. Load failures are only logged, so a failed ad stays not ready until another load is
- * requested.
+ * when it is ready, then clears the flag and requests the next ad; otherwise it disposes the ad
+ * that is not ready and starts a new load. Load failures are only logged, so a failed ad stays
+ * not ready until another load is requested.
  */
 using AudienceNetwork;
 using UnityEngine;
@@ -97,14 +97,17 @@ public class FBAds : MonoBehaviour
             Debug.Log("Interstitial ad clicked.");
         });
 
-        // When the user closes the interstitial, the ad is disposed and a new load starts.
+        // When the user closes the interstitial, the closed ad is disposed, not the next one that
+        // ShowInterstitial already requested; a new load starts only when no next one was requested.
+        AudienceNetwork.InterstitialAd closed_ad = interstitialAd;
         interstitialAd.interstitialAdDidClose = (delegate () {
             Debug.Log("Interstitial ad did close.");
-            if (interstitialAd != null)
+            if (closed_ad != null)
             {
-                interstitialAd.Dispose();
+                closed_ad.Dispose();
             }
-            LoadInterstitial();
+            if (interstitialAd == closed_ad)
+                LoadInterstitial();
         });
         // Initiate the request to load the ad.
         interstitialAd.LoadAd();
@@ -112,8 +115,8 @@ public class FBAds : MonoBehaviour
 
     public void ShowInterstitial()
     {
-        // A call made before the load callback fires only starts another load; it does not wait
-        // and show the ad later.
+        // A call made before the load callback fires disposes the pending ad and starts another
+        // load; it does not wait and show the ad later.
         if (isInterstitialLoaded)
         {
             interstitialAd.Show();
@@ -124,6 +127,8 @@ public class FBAds : MonoBehaviour
         }
         else
         {
+            if (interstitialAd != null)
+                interstitialAd.Dispose();
             LoadInterstitial();
         }
     }
@@ -238,7 +243,8 @@ public class FBAds : MonoBehaviour
     public void ShowRewardedVideo()
     {
         // Works like interstitials: a ready ad is shown, the flag is cleared and the next ad is
-        // requested. Otherwise a load starts, and the caller has to call again later.
+        // requested. Otherwise the pending ad is disposed and a load starts, and the caller has to
+        // call again later.
         if (isRewardvideoLoaded)
         {
             rewardedVideoAd.Show();
@@ -247,6 +253,8 @@ public class FBAds : MonoBehaviour
         }
         else
         {
+            if (rewardedVideoAd != null)
+                rewardedVideoAd.Dispose();
             LoadRewardedVideo();
             Debug.Log("Ad not loaded. Click load to request an ad.");
         }

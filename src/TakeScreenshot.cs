@@ -45,7 +45,7 @@ public class TakeScreenshot : MonoBehaviour
                 // project folder.
                 imagePath = imagePath.Replace("/Assets", "");
             }
-            imagePath = imagePath + filename;
+            imagePath = imagePath + "/" + filename;
 
         }
     }

@@ -26,7 +26,7 @@ public class disco_light_rotation : MonoBehaviour
                 // The integer Random.Range excludes the upper bound, so x falls in -20..9, y in
                 // -80..9, and z is 0.
                 Vector3 rotation = new Vector3(Random.Range(-20, 10),Random.Range(-80, 10));
-                this.transform.eulerAngles = Vector3.Lerp(this.transform.eulerAngles, rotation, 0.2f);
+                this.transform.rotation = Quaternion.Slerp(this.transform.rotation, Quaternion.Euler(rotation), 0.2f);
                 timer = 0.5f;
             }
         }

@@ -5,7 +5,7 @@ public class distance_calculator : MonoBehaviour {
     GameObject g;
 	// Use this for initialization
 	void Start () {
-		if(GameObject.FindGameObjectWithTag("Player").gameObject!=null)
+		if(GameObject.FindGameObjectWithTag("Player")!=null)
         {
             g = GameObject.FindGameObjectWithTag("Player").gameObject;
         }

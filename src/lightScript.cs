@@ -20,9 +20,9 @@ public class lightScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(Impact){
-			// Sqr is 7*7*1 = 49, so at 60 fps each frame subtracts 49*0.0001*60 ≈ 0.29 and the
-			// light lasts about 24 frames.
-			gameObject.GetComponent<Light> ().intensity -= ((1 / Time.deltaTime) * (Sqr) * 0.0001f);
+			// Sqr is 7*7*1 = 49, so each second subtracts 49*0.0001*3600 ≈ 17.6 and the light
+			// lasts about 0.4 seconds (24 frames at 60 fps).
+			gameObject.GetComponent<Light> ().intensity -= ((Time.deltaTime * 3600) * (Sqr) * 0.0001f);
 			if(gameObject.GetComponent<Light> ().intensity <= 0){
 				Destroy (gameObject);
 		}

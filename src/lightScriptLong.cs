@@ -20,9 +20,9 @@ bool Impact;
 	// Update is called once per frame
 	void Update () {
 		if(Impact){
-			// Sqr is 5*5*1 = 25, so at 60 fps each frame subtracts 25*0.00005*60 = 0.075 and the
-			// light lasts about 67 frames.
-			gameObject.GetComponent<Light> ().intensity -= ((1 / Time.deltaTime) * (Sqr) * 0.00005f);
+			// Sqr is 5*5*1 = 25, so each second subtracts 25*0.00005*3600 = 4.5 and the light
+			// lasts about 1.1 seconds (67 frames at 60 fps).
+			gameObject.GetComponent<Light> ().intensity -= ((Time.deltaTime * 3600) * (Sqr) * 0.00005f);
 			if(gameObject.GetComponent<Light> ().intensity <= 0){
 				Destroy (gameObject);
 		}

@@ -28,6 +28,7 @@ public class snake_controller : MonoBehaviour {
     public static bool toggle_clicked;
     int score_anim_count;
     bool allow = false;
+    float step_time;
 
     void Awake()
     {
@@ -68,6 +69,7 @@ public class snake_controller : MonoBehaviour {
         {
             Move();
         } // locked
+        step_time = 0;
 
 
         
@@ -79,11 +81,12 @@ public class snake_controller : MonoBehaviour {
     {
        
         allow = true;
+        step_time += Time.deltaTime;
     }
 
     void Move()
     {
-        transform.Translate(Vector3.forward * 3.12f * Time.deltaTime * block_ref.gen_speed * snake_speed);
+        transform.Translate(Vector3.forward * 3.12f * step_time * block_ref.gen_speed * snake_speed);
     } // Move
 
     public void ToggleMovingDirection()

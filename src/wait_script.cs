@@ -1,7 +1,7 @@
 /*
  * Runs the 3-2-1-GO countdown that comes before play resumes. change_text shows wait_Canvas, and a
  * tenth of a second later cd_timer_late_allow plays the parent's zoom animation and freezes time.
- * txt_3 through txt_go queue each other with one-second Invokes, and each one swaps the label,
+ * txt_3 through txt_go queue each other a real second apart, and each one swaps the label,
  * replays zoom and plays the tick sound. enable_snake_scr then undoes the pause: it restarts the
  * music, re-enables the snake script, hides the canvas, restores normal time and clears the lock
  * and pause flags.
@@ -27,11 +27,18 @@ public class wait_script : MonoBehaviour
         Time.timeScale = 0;
     }
 
+    // The steps wait real seconds, since the countdown runs while cd_timer_late_allow has time frozen.
+    System.Collections.IEnumerator after_a_second(System.Action next_step)
+    {
+        yield return new WaitForSecondsRealtime(1);
+        next_step();
+    }
+
     public void txt_3()
     {
         transform.GetComponent<Text>().text = "3";
         AudioManager.Fx("timer_tune");
-        Invoke("txt_2", 1);
+        StartCoroutine(after_a_second(txt_2));
     }
 
     public void txt_2()
@@ -39,7 +46,7 @@ public class wait_script : MonoBehaviour
         transform.GetComponent<Text>().text = "2";
         transform.parent.GetComponent<Animator>().SetTrigger("zoom");
         AudioManager.Fx("timer_tune");
-        Invoke("txt_1", 1);
+        StartCoroutine(after_a_second(txt_1));
     }
 
     public void txt_1()
@@ -47,7 +54,7 @@ public class wait_script : MonoBehaviour
         transform.GetComponent<Text>().text = "1";
         transform.parent.GetComponent<Animator>().SetTrigger("zoom");
         AudioManager.Fx("timer_tune");
-        Invoke("txt_go", 1);
+        StartCoroutine(after_a_second(txt_go));
     }
 
     public void txt_go()

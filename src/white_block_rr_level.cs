@@ -41,14 +41,14 @@ public class white_block_rr_level : MonoBehaviour
         else
           if (FindObjectOfType<comman_script_level>().the_beach_level)
         {
-            Destroy(transform.GetChild(1).gameObject.GetComponent<Mesh>());
+            Destroy(transform.GetChild(1).gameObject.GetComponent<MeshFilter>());
             transform.GetChild(1).gameObject.GetComponent<MeshRenderer>().enabled = false;
         }
 
         else
         if (FindObjectOfType<comman_script_level>().the_disco_level)
         {
-            Destroy(transform.GetChild(1).gameObject.GetComponent<Mesh>());
+            Destroy(transform.GetChild(1).gameObject.GetComponent<MeshFilter>());
             transform.GetChild(1).gameObject.GetComponent<MeshRenderer>().enabled = false;
 
         }

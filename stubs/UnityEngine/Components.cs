@@ -49,6 +49,7 @@ namespace UnityEngine
         }
     }
     public class MeshRenderer : Renderer { }
+    public class MeshFilter : Component { }
     public class SpriteRenderer : Renderer
     {
         public Sprite sprite;

@@ -328,6 +328,7 @@ namespace UnityEngine
             switch (c.waiting)
             {
                 case WaitForSeconds w: return Time.time >= c.resume_at - 1e-6f;
+                case WaitForSecondsRealtime r: return Time.unscaledTime >= c.resume_at - 1e-6f;
                 case AsyncOperation op: return op.isDone;
                 case Coroutine other: return other.done;
                 default: return true;
@@ -353,6 +354,7 @@ namespace UnityEngine
                 c.waiting = y;
                 c.yield_frame = Time.frameCount;
                 if (y is WaitForSeconds w) c.resume_at = Time.time + w.seconds;
+                if (y is WaitForSecondsRealtime r) c.resume_at = Time.unscaledTime + r.seconds;
                 return;
             }
         }

@@ -104,6 +104,11 @@ namespace UnityEngine
         internal float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
+    public sealed class WaitForSecondsRealtime : YieldInstruction
+    {
+        internal float seconds;
+        public WaitForSecondsRealtime(float seconds) { this.seconds = seconds; }
+    }
     public class AsyncOperation : YieldInstruction
     {
         internal string scene;

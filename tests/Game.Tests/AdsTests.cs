@@ -49,6 +49,9 @@ public class AdsTests : SceneTest
         var next = Ad<InterstitialAd>(ads, "interstitialAd");
         Assert.NotSame(first, next);
         Assert.Equal("inter", next.placementId);
+        first.Close();  // the user closes the shown ad: it goes, the next one stays ready
+        Assert.True(first.disposed && !next.disposed);
+        Assert.Same(next, Ad<InterstitialAd>(ads, "interstitialAd"));
         var video = Ad<RewardedVideoAd>(ads, "rewardedVideoAd");
         FBAds.instance.ShowRewardedVideo();
         video.Close();  // the user closes it; the next one is still shown

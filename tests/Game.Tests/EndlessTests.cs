@@ -201,7 +201,7 @@ public class EndlessTests : SceneTest
         EngineHost.Frame(0.01f);
         Assert.Equal(z, snake.position.z);
         EngineHost.Frame(0.01f);
-        Assert.Equal(z + 3.12f * 0.01f * 10 * snake_controller.snake_speed, snake.position.z, 4);
+        Assert.Equal(z + 3.12f * 0.02f * 10 * snake_controller.snake_speed, snake.position.z, 4);  // the whole fixed step, both frames
         float speed = snake_controller.snake_speed;
         var wall = Hit("rr");
         Assert.Equal((0.6f, "6", false), (snake_controller.snake_speed, T("snake_count"), Find<follow_player>().allow));

@@ -302,6 +302,22 @@ public class LevelPlayTests : SceneTest
         EngineHost.Frame(dt);
         Assert.Equal(3, comman_script_level.obj_counter);
         Assert.Same(third, GameObject.FindObjectsOfType<block_ref_level>()[0].gameObject);
+
+        comman.the_evil_level = false;                    // beach, then disco: the corner's second mesh goes
+        var corners = new[] { Piece("rr", 2), Piece("ll", 2) };
+        foreach (var c in corners) c.transform.GetChild(1).gameObject.AddComponent<MeshFilter>();
+        comman.the_beach_level = true;
+        corners[0].AddComponent<white_block_rr_level>();
+        EngineHost.Frame(dt);
+        comman.the_beach_level = false; comman.the_disco_level = true;
+        corners[1].AddComponent<white_block_ll_level>();
+        EngineHost.Frame(dt);
+        foreach (var c in corners)
+        {
+            var mesh = c.transform.GetChild(1);
+            Assert.True(mesh.GetComponent<MeshFilter>() == null && !mesh.GetComponent<MeshRenderer>().enabled);
+            Assert.Contains(c, comman_script_level.mylist);
+        }
     }
 
     [Fact]

@@ -50,19 +50,19 @@ public class LightTests : SceneTest
 
         EngineHost.Frame(0.02f);
         Assert.True(shape.activeSelf && !flicker.enabled);
-        Assert.Equal(7 - 0.245f, flash.GetComponent<Light>().intensity, 3);
-        Assert.Equal(5 - 0.0625f, slow.GetComponent<Light>().intensity, 3);
+        Assert.Equal(7 - 0.3528f, flash.GetComponent<Light>().intensity, 3);
+        Assert.Equal(5 - 0.09f, slow.GetComponent<Light>().intensity, 3);
         EngineHost.Frames(13, 0.02f);
         Assert.False(shape.activeSelf);
         Assert.True(Mat(sided.GetChild(0).GetChild(5)) == "red" && Mat(sided.GetChild(1).GetChild(0)) == "navy_blue");
         Assert.Equal(Color.red, text.GetChild(0).GetComponent<TextMesh>().color);
         Assert.Equal(0.56f, uv.sharedMaterial.mainTextureOffset.x, 3);
-        EngineHost.Frames(42, 0.02f);
+        EngineHost.Frames(41, 0.02f);
         Assert.True(shape.activeSelf && flash == null && slow != null);
         Assert.Equal(new[] { "down" }, anim.triggers);
         Assert.Equal("red_emmisive", Mat(green.GetChild(1)));
         Assert.Contains(cubes.Cast<Transform>(), c => Mat(c) == "pink");
-        EngineHost.Frames(50, 0.02f);
+        EngineHost.Frames(51, 0.02f);
         Assert.True(green == null && slow == null);
     }
 

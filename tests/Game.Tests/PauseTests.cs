@@ -94,6 +94,8 @@ public class PauseTests : SceneTest
         Build();
         var text = GameObject.Find("wait_text").GetComponent<Text>();
         EngineHost.Frame();
+        text.GetComponent<wait_script>().change_text();
+        EngineHost.RunFor(0.1f);                          // time is frozen while the labels step
         text.GetComponent<wait_script>().txt_3();
         var labels = new List<string>();
         for (int i = 0; i < 4; i++) { labels.Add(text.text); EngineHost.RunFor(1); }
@@ -117,7 +119,7 @@ public class PauseTests : SceneTest
             Thread.Sleep(100);
         }
         Assert.Equal(new[] { "3", "2", "1", "Go" }, labels);
-        Assert.True(Running);
+        Assert.True(Running && text.text == "Go");
     }
 
     [Fact]

@@ -71,7 +71,7 @@ public class RotatorTests : SceneTest
         EngineHost.Frames(16, 0.03f);
         Same(Quaternion.identity, light.transform.rotation);
         EngineHost.Frame(0.03f);
-        Same(Quaternion.Euler(target * 0.2f), light.transform.rotation);
+        Same(Quaternion.Slerp(Quaternion.identity, Quaternion.Euler(target), 0.2f), light.transform.rotation);
         var after_one = light.transform.rotation;
         EngineHost.Frames(17, 0.03f);
         Assert.False(after_one == light.transform.rotation);
