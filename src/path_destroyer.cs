@@ -1,0 +1,20 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class path_destroyer : MonoBehaviour
+{
+    void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.name.Contains("Cube"))
+        {
+            if (other.gameObject.transform.parent != null)
+            {
+                Destroy(other.gameObject.transform.parent.gameObject);
+            }
+        }
+        else if (other.gameObject.tag != "Player")
+            Destroy(other.gameObject);
+    }
+}

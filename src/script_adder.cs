@@ -1,0 +1,22 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class script_adder : MonoBehaviour 
+{
+	public GameObject[] myobjects;
+
+	void Start()
+	{
+        Invoke("enable", 1.1f);
+    }
+	
+    public void enable()
+	{
+        foreach (GameObject myobject in myobjects)
+            myobject.SetActive(true);
+        GameObject.Find("MultipurposeCameraRig").GetComponent<follow_player>().enabled = true;
+    }
+
+}
