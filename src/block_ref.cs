@@ -64,7 +64,7 @@ public class block_ref : MonoBehaviour
     }
     public void regenerate()
     {
-        int score = ((int.Parse(GameObject.Find("score").GetComponent<UnityEngine.UI.Text>().text)));
+        int score = int.Parse(GameObject.Find("score").GetComponent<UnityEngine.UI.Text>().text);
 
         GameObject.FindObjectOfType<comman_script>().starting_count++;
 
@@ -90,7 +90,6 @@ public class block_ref : MonoBehaviour
         }
 
         
-        GameObject go = block_prefab;
         
         if(collider_ref!=null)
         c = GameObject.Instantiate(collider_ref);
@@ -101,14 +100,14 @@ public class block_ref : MonoBehaviour
             pos = new Vector3(this.transform.Find("pos").transform.position.x+3f, this.transform.Find("pos").transform.position.y, this.transform.Find("pos").transform.position.z-3f);
             Vector3 collider_ref_pos = pos - new Vector3(3, 0, 1.5f);
             Vector3 euler = new Vector3(0, 90, 0);
-            go.transform.position = pos;
+            block_prefab.transform.position = pos;
             if (collider_ref != null)
             {
                 c.transform.position = collider_ref_pos;
                 c.transform.GetChild(0).transform.eulerAngles = euler;
             }
            
-            go.transform.eulerAngles = new Vector3(0, 90, 0);
+            block_prefab.transform.eulerAngles = new Vector3(0, 90, 0);
            
             
                 
@@ -116,19 +115,19 @@ public class block_ref : MonoBehaviour
         else
         {
             pos = new Vector3(this.transform.Find("pos").transform.position.x-3f, this.transform.Find("pos").transform.position.y, this.transform.Find("pos").transform.position.z+3);
-            go.transform.position = pos;
+            block_prefab.transform.position = pos;
             if (collider_ref!=null)
             {
                 c.transform.position = pos - new Vector3(0, 0, 4.5f);
                 Vector3 euler = new Vector3(0, 0, 0);
                 c.transform.GetChild(0).transform.eulerAngles = euler;
             }
-            go.transform.eulerAngles = new Vector3(0,0,0);
+            block_prefab.transform.eulerAngles = new Vector3(0,0,0);
             
         }
-        object_generator.block_pos_record = go.transform.position;
-        object_generator.block_euler_angles = go.transform.eulerAngles;
-        go.AddComponent<block_ref>();
+        object_generator.block_pos_record = block_prefab.transform.position;
+        object_generator.block_euler_angles = block_prefab.transform.eulerAngles;
+        block_prefab.AddComponent<block_ref>();
         Destroy(this.transform.GetComponent<block_ref>());
 
     }

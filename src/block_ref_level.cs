@@ -62,9 +62,9 @@ public class block_ref_level : MonoBehaviour
         comman_script_level.mylist.Add(gameObject);
         Time.timeScale = 1;
         Invoke("start_game", 1);
-        Vector3 vS = transform.localScale;
-        vS.z = count;
-        transform.localScale = vS;
+        Vector3 scale = transform.localScale;
+        scale.z = count;
+        transform.localScale = scale;
         FindObjectOfType<white_block_ref_level>().Update2();
         FindObjectOfType<white_block_ref1_level>().Update2();
         FindObjectOfType<white_block_rr_level>().Update2();
@@ -96,10 +96,10 @@ public class block_ref_level : MonoBehaviour
     }
     public void regenerate()
     {
-        int vS = int.Parse(GameObject.Find("score").GetComponent<Text>().text);
-        int no = UnityEngine.Random.Range(10, 50);
+        int score = int.Parse(GameObject.Find("score").GetComponent<Text>().text);
+        int rand = Random.Range(10, 50);
 
-        if (vS > 10 && no > 25 && no < 35)
+        if (score > 10 && rand > 25 && rand < 35)
         {
         }
         else
@@ -110,7 +110,7 @@ public class block_ref_level : MonoBehaviour
 
 
         block_prefab = Resources.Load<GameObject>("main_block_ref");
-        var Block1 = Instantiate(block_prefab);
+        var block = Instantiate(block_prefab);
 
         if (collider_ref != null)
         {
@@ -121,42 +121,42 @@ public class block_ref_level : MonoBehaviour
             }
         }
 
-        Vector3 vS2 = transform.Find("pos").transform.position;
+        Vector3 pos = transform.Find("pos").transform.position;
 
         if (!toggle)
         {
-            vS2.z -= 3;
-            vS2.x += 3;
-            Vector3 ref_posis = vS2 - new Vector3(3, 0, 1.5f);
-            Vector3 ref_euler_angle = new Vector3(0, 90, 0);
+            pos.z -= 3;
+            pos.x += 3;
+            Vector3 collider_ref_pos = pos - new Vector3(3, 0, 1.5f);
+            Vector3 euler = new Vector3(0, 90, 0);
 
 
-            Block1.transform.position = vS2;
+            block.transform.position = pos;
             if (collider_ref != null)
             {
-                c.transform.position = ref_posis;
-                c.transform.GetChild(0).transform.eulerAngles = ref_euler_angle;
+                c.transform.position = collider_ref_pos;
+                c.transform.GetChild(0).transform.eulerAngles = euler;
             }
 
-            Block1.transform.eulerAngles = new Vector3(0, 90, 0);
+            block.transform.eulerAngles = new Vector3(0, 90, 0);
         }
         else
         {
-            vS2.x -= 3;
-            vS2.z += 3;
-            Block1.transform.position = vS2;
+            pos.x -= 3;
+            pos.z += 3;
+            block.transform.position = pos;
             if (collider_ref != null)
             {
-                c.transform.position = vS2 - new Vector3(0, 0, 3 + 1.5f);
-                Vector3 ref_euler_angle = new Vector3(0, 0, 0);
-                c.transform.GetChild(0).transform.eulerAngles = ref_euler_angle;
+                c.transform.position = pos - new Vector3(0, 0, 3 + 1.5f);
+                Vector3 euler = new Vector3(0, 0, 0);
+                c.transform.GetChild(0).transform.eulerAngles = euler;
             }
 
-            Block1.transform.eulerAngles = new Vector3(0, 0, 0);
+            block.transform.eulerAngles = new Vector3(0, 0, 0);
         }
-        object_generator.block_pos_record = Block1.transform.position;
-        object_generator.block_euler_angles = Block1.transform.eulerAngles;
-        Block1.AddComponent<block_ref_level>();
+        object_generator.block_pos_record = block.transform.position;
+        object_generator.block_euler_angles = block.transform.eulerAngles;
+        block.AddComponent<block_ref_level>();
 
         Destroy(transform.GetComponent<block_ref_level>(), 1f);
     }

@@ -16,34 +16,34 @@ public int instantiate_count;
 /// Running suffix shared by the five clones of one pass, e.g. main_block_ref_0 through
 /// white_main_block_ll_0.
 /// </summary>
-int names;
+int suffix;
 	// Use this for initialization
 	void Start () {
 // If no object has this name, Find returns null and this line throws before any clone is made.
-GameObject names1=GameObject.Find ("object_collector").gameObject;
+GameObject collector=GameObject.Find ("object_collector").gameObject;
 		for (int i = 0; i < instantiate_count; i++) {
-			GameObject maintt = Instantiate (main_block) as GameObject;
-			maintt.name = "main_block_ref_" + names; 
-			maintt.transform.parent = names1.transform;
+			GameObject main_clone = Instantiate (main_block);
+			main_clone.name = "main_block_ref_" + suffix; 
+			main_clone.transform.parent = collector.transform;
 			// Deactivated at once so the pooled clone neither shows nor runs.
-			maintt.SetActive (false);
-			GameObject main1 = Instantiate (white_main_block_l) as GameObject;
-			main1.name = "white_main_block_l_" + names;
-			main1.transform.parent = names1.transform;
-			main1.SetActive (false);
-			GameObject main2 = Instantiate (white_main_block_r) as GameObject;
-			main2.name = "white_main_block_r_" + names; 
-			main2.transform.parent = names1.transform;
-			main2.SetActive (false);
-			GameObject main3 = Instantiate (white_main_block_rr) as GameObject;
-			main3.name = "white_main_block_rr_" + names; 
-			main3.transform.parent = names1.transform;
-			main3.SetActive (false);
-			GameObject main4 = Instantiate (white_main_block_ll) as GameObject;
-			main4.name = "white_main_block_ll_" + names; 
-			main4.transform.parent = names1.transform;
-			main4.SetActive (false);
-			names++;
+			main_clone.SetActive (false);
+			GameObject l_clone = Instantiate (white_main_block_l);
+			l_clone.name = "white_main_block_l_" + suffix;
+			l_clone.transform.parent = collector.transform;
+			l_clone.SetActive (false);
+			GameObject r_clone = Instantiate (white_main_block_r);
+			r_clone.name = "white_main_block_r_" + suffix; 
+			r_clone.transform.parent = collector.transform;
+			r_clone.SetActive (false);
+			GameObject rr_clone = Instantiate (white_main_block_rr);
+			rr_clone.name = "white_main_block_rr_" + suffix; 
+			rr_clone.transform.parent = collector.transform;
+			rr_clone.SetActive (false);
+			GameObject ll_clone = Instantiate (white_main_block_ll);
+			ll_clone.name = "white_main_block_ll_" + suffix; 
+			ll_clone.transform.parent = collector.transform;
+			ll_clone.SetActive (false);
+			suffix++;
 		}
 	}
 

@@ -23,17 +23,17 @@ public class object_generator : MonoBehaviour
         {
             print("obj_generated");
 
-            GameObject my_object = Instantiate(myobj[UnityEngine.Random.Range(0, myobj.Length)]);
+            GameObject my_object = Instantiate(myobj[Random.Range(0, myobj.Length)]);
             my_object.transform.position = block_pos_record;
 
             if (my_object.transform.name.Contains("tree"))
             {
-                int random_scale = UnityEngine.Random.Range(7, 10);
+                int random_scale = Random.Range(7, 10);
                 my_object.transform.localScale = Vector3.one;
-                Material[] newMats3 = my_object.GetComponent<Renderer>().materials;
+                Material[] tree_mats = my_object.GetComponent<Renderer>().materials;
                 // Needs a color_picker in the scene and at least two materials on the tree; the
                 // second material gets a random tree colour.
-                newMats3[1].color = FindObjectOfType<color_picker>().tree_color[Random.Range(0, FindObjectOfType<color_picker>().tree_color.Length)];
+                tree_mats[1].color = FindObjectOfType<color_picker>().tree_color[Random.Range(0, FindObjectOfType<color_picker>().tree_color.Length)];
                 Vector3 newpos = my_object.transform.position;
                 newpos.x = (block_pos_record.x) + 80;
                 newpos.y = -36.5f;
@@ -47,7 +47,7 @@ public class object_generator : MonoBehaviour
                 {
                     Vector3 newpos = my_object.transform.position;
                     // Int Range excludes its upper bound, so the offset is 20 to 49.
-                    newpos.x = (block_pos_record.x) + UnityEngine.Random.Range(20, 50);
+                    newpos.x = (block_pos_record.x) + Random.Range(20, 50);
                     my_object.transform.position = newpos;
                 }
                 else if (block_euler_angles.y == 90)

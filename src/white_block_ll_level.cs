@@ -95,7 +95,7 @@ public class white_block_ll_level : MonoBehaviour
 
     {
         block_prefab = Resources.Load<GameObject>("white_main_block_ll");
-        GameObject block = Instantiate(block_prefab) as GameObject;
+        GameObject block = Instantiate(block_prefab);
 
         block.transform.localScale = Vector3.one;
         Vector3 temp_pos = transform.Find("pos").transform.position;

@@ -13,9 +13,9 @@ public class white_block_ref : MonoBehaviour
 
     public void Update2()
     {
-        Vector3 v3 = transform.localScale;
-        v3.z = block_ref.count;
-        transform.localScale = v3;
+        Vector3 scale = transform.localScale;
+        scale.z = block_ref.count;
+        transform.localScale = scale;
     }
 
     public void regenerate()
@@ -26,32 +26,28 @@ public class white_block_ref : MonoBehaviour
         block_prefab.SetActive(true);
         if (comman_script.white_block_l_count < 24) comman_script.white_block_l_count++;
         else comman_script.white_block_l_count = 0;
-        GameObject v1 = block_prefab;
 
-        v1.transform.localScale = Vector3.one;
-        Vector3 v = transform.Find("pos").transform.position;
+        block_prefab.transform.localScale = Vector3.one;
+        Vector3 pos = transform.Find("pos").transform.position;
         if (block_ref.toggle == false)
         {
 
-            v.z = v.z - 1.5f;
-            v.x = v.x + 1.5f;
+            pos.z = pos.z - 1.5f;
+            pos.x = pos.x + 1.5f;
 
-            Vector3 pos = v - new Vector3(0, 0, 1.5f);
-            Vector3 v2 = new Vector3(0, 90, 0);
-            v1.transform.position = v;
-            v1.transform.eulerAngles = new Vector3(0, 90, 0);
+            block_prefab.transform.position = pos;
+            block_prefab.transform.eulerAngles = new Vector3(0, 90, 0);
         }
         else
         {
-            v.x = v.x - 1.5f;
-            v.z = v.z + 1.5f;
+            pos.x = pos.x - 1.5f;
+            pos.z = pos.z + 1.5f;
            
-            v1.transform.position = v;
-            Vector3 v3 = new Vector3(0, 0, 0);
-            v1.transform.eulerAngles = new Vector3(0, 0, 0);
+            block_prefab.transform.position = pos;
+            block_prefab.transform.eulerAngles = new Vector3(0, 0, 0);
         }
 
-        v1.AddComponent<white_block_ref>();
+        block_prefab.AddComponent<white_block_ref>();
         Destroy(transform.GetComponent<white_block_ref>());
     }
 }

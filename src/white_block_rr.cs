@@ -16,9 +16,9 @@ public class white_block_rr : MonoBehaviour
 
     public void Update2()
     {
-        Vector3 v3 = transform.localScale;
-        v3.z = block_ref.count;
-        transform.localScale = v3;
+        Vector3 scale = transform.localScale;
+        scale.z = block_ref.count;
+        transform.localScale = scale;
     }
 
     public void regenerate()
@@ -34,50 +34,49 @@ public class white_block_rr : MonoBehaviour
         if (comman_script.white_block_rr_count < 24) comman_script.white_block_rr_count++;
         else comman_script.white_block_rr_count = 0;
 
-        GameObject v1 = block_prefab;
 
 
         if (starting_count > 2)
         {
             if (block_ref.count > 7)
             {
-                if (v1.transform.GetChild(1).childCount > 0)
+                if (block_prefab.transform.GetChild(1).childCount > 0)
                 {
-                    Destroy(v1.transform.GetChild(1).transform.GetChild(0).gameObject);
+                    Destroy(block_prefab.transform.GetChild(1).transform.GetChild(0).gameObject);
                 }
-                GameObject emp = Instantiate(FindObjectOfType<object_generator>().myobj[Random.Range(0, FindObjectOfType<object_generator>().myobj.Length)]);
-                emp.transform.localScale = Vector3.one;
-                emp.transform.parent = transform.GetChild(1).transform;
-                emp.transform.localPosition = Vector3.zero;
+                GameObject scenery = Instantiate(FindObjectOfType<object_generator>().myobj[Random.Range(0, FindObjectOfType<object_generator>().myobj.Length)]);
+                scenery.transform.localScale = Vector3.one;
+                scenery.transform.parent = transform.GetChild(1).transform;
+                scenery.transform.localPosition = Vector3.zero;
 
-                if (emp.tag == "tree")
+                if (scenery.tag == "tree")
                 {
-                    emp.transform.localPosition = new Vector3(0, -0.25f, 0);
+                    scenery.transform.localPosition = new Vector3(0, -0.25f, 0);
                 }
 
-                GameObject[] blck1 = GameObject.FindGameObjectsWithTag("building");
+                GameObject[] buildings = GameObject.FindGameObjectsWithTag("building");
 
-                foreach (GameObject g in blck1)
+                foreach (GameObject g in buildings)
                 {
-                    if (g == emp) continue;
+                    if (g == scenery) continue;
 
-                    if (Vector3.Distance(emp.transform.position, g.transform.position) < 15f)
+                    if (Vector3.Distance(scenery.transform.position, g.transform.position) < 15f)
                     {
-                        Destroy(emp);
+                        Destroy(scenery);
                     }
 
                 }
 
 
-                GameObject[] blck2 = GameObject.FindGameObjectsWithTag("tree");
+                GameObject[] trees = GameObject.FindGameObjectsWithTag("tree");
 
-                foreach (GameObject g in blck2)
+                foreach (GameObject g in trees)
                 {
-                    if (g == emp) continue;
+                    if (g == scenery) continue;
 
-                    if (Vector3.Distance(emp.transform.position, g.transform.position) < 15f)
+                    if (Vector3.Distance(scenery.transform.position, g.transform.position) < 15f)
                     {
-                        Destroy(emp);
+                        Destroy(scenery);
                     }
 
                 }
@@ -85,47 +84,44 @@ public class white_block_rr : MonoBehaviour
             }
             else if (block_ref.count > 4)
             {
-                if (v1.transform.GetChild(1).childCount > 0)
+                if (block_prefab.transform.GetChild(1).childCount > 0)
                 {
-                    Destroy(v1.transform.GetChild(1).transform.GetChild(0).gameObject);
+                    Destroy(block_prefab.transform.GetChild(1).transform.GetChild(0).gameObject);
                 }
-                GameObject emp = Instantiate(FindObjectOfType<object_generator>().myobj[Random.Range(5, FindObjectOfType<object_generator>().myobj.Length)]);
-                emp.transform.localScale = Vector3.one;
-                emp.transform.parent = transform.GetChild(1).transform;
-                emp.transform.localPosition = Vector3.zero;
-                if (emp.tag == "tree")
+                GameObject scenery = Instantiate(FindObjectOfType<object_generator>().myobj[Random.Range(5, FindObjectOfType<object_generator>().myobj.Length)]);
+                scenery.transform.localScale = Vector3.one;
+                scenery.transform.parent = transform.GetChild(1).transform;
+                scenery.transform.localPosition = Vector3.zero;
+                if (scenery.tag == "tree")
                 {
-                    emp.transform.localPosition = new Vector3(0, 0.25f, 0);
+                    scenery.transform.localPosition = new Vector3(0, 0.25f, 0);
                 }
                
             }
         }
 
 
-        v1.transform.localScale = Vector3.one;
-        Vector3 v = transform.Find("pos").transform.position;
+        block_prefab.transform.localScale = Vector3.one;
+        Vector3 pos = transform.Find("pos").transform.position;
         if (block_ref.toggle == false)
         {
 
-            v.z = v.z - 0.05f;
-            v.x = v.x + 0.05f;
+            pos.z = pos.z - 0.05f;
+            pos.x = pos.x + 0.05f;
 
-            Vector3 pos = v - new Vector3(0, 0, 1.5f);
-            Vector3 v2 = new Vector3(0, 90, 0);
-            v1.transform.position = v;
-            v1.transform.eulerAngles = new Vector3(0, 90, 0);
+            block_prefab.transform.position = pos;
+            block_prefab.transform.eulerAngles = new Vector3(0, 90, 0);
         }
         else
         {
-            v.x = v.x - 0.05f;
-            v.z = v.z + 0.05f;
+            pos.x = pos.x - 0.05f;
+            pos.z = pos.z + 0.05f;
 
-            v1.transform.position = v;
-            Vector3 v3 = new Vector3(0, 0, 0);
-            v1.transform.eulerAngles = new Vector3(0, 0, 0);
+            block_prefab.transform.position = pos;
+            block_prefab.transform.eulerAngles = new Vector3(0, 0, 0);
         }
 
-        v1.AddComponent<white_block_rr>();
+        block_prefab.AddComponent<white_block_rr>();
         starting_count++;
         Destroy(transform.GetComponent<white_block_rr>());
     }

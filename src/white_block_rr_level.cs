@@ -59,7 +59,7 @@ public class white_block_rr_level : MonoBehaviour
         else
         if (FindObjectOfType<comman_script_level>().the_heaven_level)
         {
-            transform.GetChild(1).gameObject.GetComponent<Renderer>().material = Resources.Load<Material>("blue_gradient"); ;
+            transform.GetChild(1).gameObject.GetComponent<Renderer>().material = Resources.Load<Material>("blue_gradient");
            
         }
         else
@@ -96,7 +96,7 @@ public class white_block_rr_level : MonoBehaviour
 
     {
         block_prefab = Resources.Load<GameObject>("white_main_block_rr");
-        GameObject block = Instantiate(block_prefab) as GameObject;
+        GameObject block = Instantiate(block_prefab);
 
         block.transform.localScale = Vector3.one;
         Vector3 temp_pos = transform.Find("pos").transform.position;
