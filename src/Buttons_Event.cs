@@ -412,8 +412,8 @@ public class Buttons_Event : MonoBehaviour
             GameObject.Find("Resume_Game_Canvas").GetComponent<Canvas>().enabled = false;
         }
         GameObject.Find("score_count_1").GetComponent<Text>().text = GameObject.Find("score").GetComponent<Text>().text;
-        int score = System.Int32.Parse(GameObject.Find("score_count_1").GetComponent<Text>().text);
-        int best = UnityEngine.PlayerPrefs.GetInt("bst_scr");
+        int score = int.Parse(GameObject.Find("score_count_1").GetComponent<Text>().text);
+        int best = PlayerPrefs.GetInt("bst_scr");
         if (score > best)
         {
             best = score;
@@ -439,8 +439,8 @@ public class Buttons_Event : MonoBehaviour
             GameObject.Find("Resume_Game_Canvas").GetComponent<Canvas>().enabled = false;
         }
         GameObject.Find("score_count_1").GetComponent<Text>().text = GameObject.Find("score").GetComponent<Text>().text;
-        int score = System.Int32.Parse(GameObject.Find("score_count_1").GetComponent<Text>().text);
-        int best = UnityEngine.PlayerPrefs.GetInt("bst_scr");
+        int score = int.Parse(GameObject.Find("score_count_1").GetComponent<Text>().text);
+        int best = PlayerPrefs.GetInt("bst_scr");
         if (score > best)
         {
             best = score;

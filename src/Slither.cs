@@ -437,11 +437,11 @@ public class Slither : MonoBehaviour
         {
             AddTail(1);
 
-            ParticleSystem particle_video_ref = Resources.Load<ParticleSystem>("perfect_touch_ps");
-            var Video_ref_particle_ps = Instantiate(particle_video_ref) as ParticleSystem;
+            ParticleSystem perfect_touch_prefab = Resources.Load<ParticleSystem>("perfect_touch_ps");
+            var perfect_touch_ps = Instantiate(perfect_touch_prefab);
             var pos = other.transform.position;
             pos.y = pos.y + 1;
-            Video_ref_particle_ps.transform.position = pos;
+            perfect_touch_ps.transform.position = pos;
         }
     }
 
@@ -458,15 +458,15 @@ public class Slither : MonoBehaviour
                 // let's make a full linked tail chain:
                 tail_count.text = (int.Parse(tail_count.text) + 1).ToString();
                
-                var tail = (Tail)null;
+                Tail tail = null;
                 var prev_pos = tail_parts[tail_parts.Count - 1].transform.position;
                 tail_parts[tail_parts.Count - 1].isLast = false;
                 int prev_index;
                 prev_index = tail_parts[tail_parts.Count - 1].current_index;
                 float distanceBetweenNextNextToCurr;
                 var prev_prev_pos = points[prev_index - 1];
-                var Q = prev_pos;
-                distanceBetweenNextNextToCurr = Vector3.Distance(prev_prev_pos, Q);
+                var last_tail_pos = prev_pos;
+                distanceBetweenNextNextToCurr = Vector3.Distance(prev_prev_pos, last_tail_pos);
 
                 if (distanceBetweenNextNextToCurr < vertex_distance)
                 {
@@ -483,7 +483,7 @@ public class Slither : MonoBehaviour
                 else
                     prev_pos.z -= vertex_distance;
 
-                if (Vector3.Distance(prev_pos, Q) > distanceBetweenNextNextToCurr)
+                if (Vector3.Distance(prev_pos, last_tail_pos) > distanceBetweenNextNextToCurr)
                 {
                     prev_index--;
                 }
@@ -548,7 +548,7 @@ public class Slither : MonoBehaviour
             points.Add(transform.position - new Vector3(-500, 0, -1000));
             points.Add(transform.position - new Vector3(-500, 0, -500));
             points.Add(transform.position - new Vector3(0, 0, -500));
-            var tail = (Tail) null;
+            Tail tail = null;
             even = false;
 
             // generate first tail object :

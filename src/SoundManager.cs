@@ -117,7 +117,7 @@ public class SoundManager : MonoBehaviour {
 	{
 		PlayerPrefs.SetInt ("Music", 0);
 		image.sprite = on;
-		BackgroundMusic background=(BackgroundMusic)GameObject.FindObjectOfType (typeof(BackgroundMusic));
+		BackgroundMusic background=FindObjectOfType<BackgroundMusic> ();
 		if (background != null) {
 			background.Enable ();
 		}
@@ -127,7 +127,7 @@ public class SoundManager : MonoBehaviour {
 	{
 		PlayerPrefs.SetInt ("Music", 1);
 		image.sprite = off;
-		BackgroundMusic background=(BackgroundMusic)GameObject.FindObjectOfType (typeof(BackgroundMusic));
+		BackgroundMusic background=FindObjectOfType<BackgroundMusic> ();
 		if (background != null) {
 			background.Desable ();
 		}

@@ -176,16 +176,15 @@ public class snake_controller : MonoBehaviour {
             my_score += 1;
             GameObject.Find("score").GetComponent<Text>().text = my_score.ToString();
 
-            int myv_score = PlayerPrefs.GetInt("bst_scr");
-            if (my_score > myv_score)
+            int best_score = PlayerPrefs.GetInt("bst_scr");
+            if (my_score > best_score)
             {
-                myv_score = my_score;
-                PlayerPrefs.SetInt("bst_scr", myv_score);
+                best_score = my_score;
+                PlayerPrefs.SetInt("bst_scr", best_score);
             }
 
            
             other.transform.parent.gameObject.GetComponent<Animator>().SetTrigger("play"); // play scale animation for Scroing Panel
-            GameObject g = other.gameObject;
 
             // for motivational text
             if (score_anim_count<3 && PlayerPrefs.GetInt("first_play_sc_counter")==0)
@@ -199,7 +198,7 @@ public class snake_controller : MonoBehaviour {
             }
 
                                         
-            Destroy(g, 1);
+            Destroy(other.gameObject, 1);
             
         }
 
@@ -229,7 +228,7 @@ public class snake_controller : MonoBehaviour {
             other.gameObject.AddComponent<enable_disable>();
             FindObjectOfType<Slither>().hit_head();
 
-            GameObject collide_particles = Instantiate(Resources.Load<GameObject>("collide_particles"), transform.position, Quaternion.identity);
+            Instantiate(Resources.Load<GameObject>("collide_particles"), transform.position, Quaternion.identity);
 
 
             AudioManager.Fx("collide_effect");
@@ -250,7 +249,7 @@ public class snake_controller : MonoBehaviour {
             other.gameObject.AddComponent<enable_disable>();
             FindObjectOfType<Slither>().hit_head();
 
-            GameObject collide_particles = Instantiate(Resources.Load<GameObject>("collide_particles"), transform.position, Quaternion.identity);
+            Instantiate(Resources.Load<GameObject>("collide_particles"), transform.position, Quaternion.identity);
 
             AudioManager.Fx("collide_effect");
             FindObjectOfType<follow_player>().allow = false;

@@ -106,37 +106,30 @@ public class snake_controller_level : MonoBehaviour
     private void OnTriggerEnter(Collider other)
     {
         if (other.gameObject.name == "percentage_sensor_20") {
-            int percentage = 20;
-            percentage_calculator(percentage);
+            percentage_calculator(20);
         }
 
         else if (other.gameObject.name == "percentage_sensor_40")
         {
-            int percentage = 40;
-
-            percentage_calculator(percentage);
+            percentage_calculator(40);
         }
 
         else if (other.gameObject.name == "percentage_sensor_60")
         {
-            int percentage = 60;
-
-            percentage_calculator(percentage);
+            percentage_calculator(60);
         }
 
         else if (other.gameObject.name == "percentage_sensor_80")
         {
-            int percentage = 80;
-
-            percentage_calculator(percentage);
+            percentage_calculator(80);
         }
         if (other.gameObject.tag == "gameover")
         {
 
            Time.timeScale = 0;
          
-            GameObject[] l = GameObject.FindGameObjectsWithTag("Player");
-            GameObject.Find("slither_length_count").GetComponent<Text>().text = l.Length.ToString();
+            GameObject[] snake_parts = GameObject.FindGameObjectsWithTag("Player");
+            GameObject.Find("slither_length_count").GetComponent<Text>().text = snake_parts.Length.ToString();
 
             int length = int.Parse(GameObject.Find("slither_length_count").GetComponent<Text>().text);
 
@@ -211,8 +204,8 @@ public class snake_controller_level : MonoBehaviour
             GameObject.Find("100per").GetComponent<Animator>().SetTrigger("cube_zoom");
         }
         if (other.gameObject.name == "gravity_enabler") {
-            GameObject[] g = GameObject.FindGameObjectsWithTag("Player");
-            foreach (var item in g)
+            GameObject[] snake_parts = GameObject.FindGameObjectsWithTag("Player");
+            foreach (var item in snake_parts)
             {
                 item.GetComponent<Rigidbody>().isKinematic = false;
                 item.GetComponent<Rigidbody>().useGravity = true;
@@ -267,16 +260,13 @@ public class snake_controller_level : MonoBehaviour
             }
             }
             other.gameObject.GetComponent<BoxCollider>().enabled = false;
-            int a1 = int.Parse(GameObject.Find("score").GetComponent<Text>().text);
-            a1++;
+            int score = int.Parse(GameObject.Find("score").GetComponent<Text>().text);
+            score++;
             GameObject.Find("score").GetComponent<Text>().text =
-                a1.ToString();
-            ball_collection_calculator(a1);
+                score.ToString();
+            ball_collection_calculator(score);
             other.transform.parent.gameObject.GetComponent<Animator>().SetTrigger("play");
-            GameObject g = other.gameObject;
-
-
-            Destroy(g , 1);
+            Destroy(other.gameObject, 1);
         }
         if (piano_level) { 
         if (other.gameObject.transform.parent != null && other.gameObject.transform.parent.parent != null && other.gameObject.transform.parent.parent.tag == "piano") {
@@ -293,7 +283,7 @@ public class snake_controller_level : MonoBehaviour
             snake_speed = 0.6f;
             other.gameObject.AddComponent<enable_disable>();
             FindObjectOfType<Slither>().hit_head();
-           GameObject g1 = Instantiate(Resources.Load<GameObject>("collide_particles"),transform.position,Quaternion.identity);
+           Instantiate(Resources.Load<GameObject>("collide_particles"),transform.position,Quaternion.identity);
             AudioManager.Fx("collide_effect");
             FindObjectOfType<follow_player>().allow = false;
         }
@@ -307,7 +297,7 @@ public class snake_controller_level : MonoBehaviour
             snake_speed = 0.6f;
             other.gameObject.AddComponent<enable_disable>();
             FindObjectOfType<Slither>().hit_head();
-            GameObject g1 = Instantiate(Resources.Load<GameObject>("collide_particles"), transform.position, Quaternion.identity);
+            Instantiate(Resources.Load<GameObject>("collide_particles"), transform.position, Quaternion.identity);
             AudioManager.Fx("collide_effect");
             FindObjectOfType<follow_player>().allow = false;
         }
@@ -782,8 +772,8 @@ public class snake_controller_level : MonoBehaviour
         GameObject.Find("tag").transform.GetChild(0).gameObject.SetActive(false);
     }
     public void snake_tail_count() {
-       int  a = int.Parse(GameObject.Find("snake_count").GetComponent<Text>().text);
-        GameObject.Find("snake_count").GetComponent<Text>().text = a.ToString();
+       int  snake_count = int.Parse(GameObject.Find("snake_count").GetComponent<Text>().text);
+        GameObject.Find("snake_count").GetComponent<Text>().text = snake_count.ToString();
     }
     
     public void disco_level_path_color_changer() {
@@ -810,7 +800,7 @@ public class snake_controller_level : MonoBehaviour
     }
     public void percentage_calculator(int percentage) {
 
-        GameObject.Find("clear_percentage").GetComponent<Text>().text = percentage.ToString() + ("%").ToString();
+        GameObject.Find("clear_percentage").GetComponent<Text>().text = percentage.ToString() + "%";
 
         string s = GameObject.Find("level_info").GetComponent<Text>().text;
 

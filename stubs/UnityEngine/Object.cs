@@ -46,8 +46,7 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)EngineHost.Clone(original, null, position, rotation);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)EngineHost.Clone(original, parent, position, rotation);
 
-        public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
-        public static Object FindObjectOfType(Type t) => EngineHost.FindObjects(t).FirstOrDefault();
+        public static T FindObjectOfType<T>() where T : Object => (T)EngineHost.FindObjects(typeof(T)).FirstOrDefault();
         public static T[] FindObjectsOfType<T>() where T : Object => EngineHost.FindObjects(typeof(T)).Cast<T>().ToArray();
         internal virtual Object Copy() => (Object)MemberwiseClone();
     }
