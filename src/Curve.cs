@@ -83,7 +83,7 @@ public class Curve : MonoBehaviour
 
             float t;
 
-            float step = 1.0f / (k);
+            float step = 1.0f / k;
             if (i == arrayToCurve.Length - 2)
             {
                 // The last segment steps by 1/(k-1) so that its final sample lands on t = 1. For

@@ -53,7 +53,7 @@ public class LevelManager : MonoBehaviour
         if (CurruntLevel <= reachableLevel())
         {
             // Scenes must be named "level" followed by the number, such as level3.
-            Application.LoadLevel(("level") + CurruntLevel);
+            Application.LoadLevel("level" + CurruntLevel);
         }
     }
 

@@ -13,8 +13,8 @@ public class cloud_rotation : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		Vector3 rotation1 = transform.eulerAngles;
-		rotation1.y += Time.deltaTime * 5;
-		transform.eulerAngles = rotation1;
+		Vector3 rotation = transform.eulerAngles;
+		rotation.y += Time.deltaTime * 5;
+		transform.eulerAngles = rotation;
 	}
 }

@@ -2,21 +2,21 @@ using UnityEngine;
 
 public class distance_calculator : MonoBehaviour {
 
-    GameObject g;
+    GameObject player;
 	// Use this for initialization
 	void Start () {
 		if(GameObject.FindGameObjectWithTag("Player")!=null)
         {
-            g = GameObject.FindGameObjectWithTag("Player").gameObject;
+            player = GameObject.FindGameObjectWithTag("Player").gameObject;
         }
 	}
 	
 	// Update is called once per frame
 	void Update () {
 
-		if(g!=null)
+		if(player!=null)
         {
-            if (Vector3.Distance(transform.position, g.transform.position) < 10)
+            if (Vector3.Distance(transform.position, player.transform.position) < 10)
             {
                 comman_script.hold = false;
             }

@@ -7,9 +7,9 @@ public class level_com_img_rotation : MonoBehaviour
 {
     void Update()
     {
-        Vector3 m = transform.localEulerAngles;
-        m.z -= 1f;
-        transform.localEulerAngles = m;
+        Vector3 angles = transform.localEulerAngles;
+        angles.z -= 1f;
+        transform.localEulerAngles = angles;
 
     }
 }

@@ -37,7 +37,7 @@ public class level_page_percenatge : MonoBehaviour
         else
         {
             // Any other mode is written as text with a percent sign, for example 40 becomes "40%".
-            transform.Find("complete_percentage").GetComponent<Text>().text = PlayerPrefs.GetInt(level_name + "mode").ToString()+("%").ToString();
+            transform.Find("complete_percentage").GetComponent<Text>().text = PlayerPrefs.GetInt(level_name + "mode").ToString()+"%";
             // Only 20, 40, 60 and 80 set the bar, for example 60 gives 0.6; any other value leaves
             // the fill as it was.
             switch (PlayerPrefs.GetInt(level_name+"mode"))

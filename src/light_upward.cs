@@ -10,9 +10,9 @@ public class light_upward : MonoBehaviour
     {
         if (transform.localScale.y < 1f)
         {
-            Vector3 h = transform.localScale;
-            h.y += Time.deltaTime * 3f;
-            transform.localScale = h;
+            Vector3 scale = transform.localScale;
+            scale.y += Time.deltaTime * 3f;
+            transform.localScale = scale;
         }
 
     }

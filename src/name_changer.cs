@@ -7,7 +7,7 @@ public class name_changer : MonoBehaviour
 {
     private void Start()
     {
-        for (int i = 0; i < (transform.childCount); i++)
+        for (int i = 0; i < transform.childCount; i++)
         {
             transform.GetChild(i).gameObject.transform.name = "track_" + (i+1);
         }   

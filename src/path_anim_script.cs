@@ -23,11 +23,11 @@ public class path_anim_script : MonoBehaviour
         if (current_time < timer)
         {
             current_time += Time.deltaTime;
-            Vector3 init_pos = transform.localPosition;
+            Vector3 pos = transform.localPosition;
             // Lerp clamps its ratio, so a last-frame overshoot past timer still lands y exactly on
             // max_pos.
-            init_pos.y = Mathf.Lerp(min_pos,max_pos,current_time/timer);
-            transform.localPosition = init_pos;
+            pos.y = Mathf.Lerp(min_pos,max_pos,current_time/timer);
+            transform.localPosition = pos;
         }
 
     }
