@@ -5,74 +5,74 @@ public class slither_head_selector : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        int v = PlayerPrefs.GetInt("slither_head");
+        int head = PlayerPrefs.GetInt("slither_head");
         if (comman_script.isresumed)
         {
             transform.position = new Vector3(transform.position.x, transform.position.y, 6.45f);
 
-            if (v > 2)
+            if (head > 2)
             {
-                v--;
+                head--;
             }
         }
-        PlayerPrefs.SetInt("slither_head", v);
-        if (v == 0)
+        PlayerPrefs.SetInt("slither_head", head);
+        if (head == 0)
         {
-            v = v + 2;
-            PlayerPrefs.SetInt("slither_head", v);
+            head = head + 2;
+            PlayerPrefs.SetInt("slither_head", head);
 
         }
-        if (v == 2)
+        if (head == 2)
         {
-            transform.GetChild(v).gameObject.SetActive(true);
-            v = v + 1;
-            PlayerPrefs.SetInt("slither_head", v);
+            transform.GetChild(head).gameObject.SetActive(true);
+            head = head + 1;
+            PlayerPrefs.SetInt("slither_head", head);
 
         }
-        else if (v == 3)
+        else if (head == 3)
         {
-            transform.GetChild(v).gameObject.SetActive(true);
-            v = v + 1; PlayerPrefs.SetInt("slither_head", v);
+            transform.GetChild(head).gameObject.SetActive(true);
+            head = head + 1; PlayerPrefs.SetInt("slither_head", head);
         }
-        else if (v == 4)
+        else if (head == 4)
         {
-            transform.GetChild(v).gameObject.SetActive(true);
-            v = v + 1; PlayerPrefs.SetInt("slither_head", v);
+            transform.GetChild(head).gameObject.SetActive(true);
+            head = head + 1; PlayerPrefs.SetInt("slither_head", head);
         }
-        else if (v == 5)
+        else if (head == 5)
         {
-            transform.GetChild(v).gameObject.SetActive(true);
-            v = v + 1; PlayerPrefs.SetInt("slither_head", v);
+            transform.GetChild(head).gameObject.SetActive(true);
+            head = head + 1; PlayerPrefs.SetInt("slither_head", head);
         }
-        else if (v == 6)
+        else if (head == 6)
         {
-            transform.GetChild(v).gameObject.SetActive(true);
-            v = v + 1; PlayerPrefs.SetInt("slither_head", v);
+            transform.GetChild(head).gameObject.SetActive(true);
+            head = head + 1; PlayerPrefs.SetInt("slither_head", head);
         }
-        else if (v == 7)
+        else if (head == 7)
         {
-            transform.GetChild(v).gameObject.SetActive(true);
-            v = v + 1; PlayerPrefs.SetInt("slither_head", v);
+            transform.GetChild(head).gameObject.SetActive(true);
+            head = head + 1; PlayerPrefs.SetInt("slither_head", head);
         }
-        else if (v == 8)
+        else if (head == 8)
         {
-            transform.GetChild(v).gameObject.SetActive(true);
-            v = v + 1; PlayerPrefs.SetInt("slither_head", v);
+            transform.GetChild(head).gameObject.SetActive(true);
+            head = head + 1; PlayerPrefs.SetInt("slither_head", head);
         }
-        else if (v == 9)
+        else if (head == 9)
         {
-            transform.GetChild(v).gameObject.SetActive(true);
-            v = v + 1; PlayerPrefs.SetInt("slither_head", v);
+            transform.GetChild(head).gameObject.SetActive(true);
+            head = head + 1; PlayerPrefs.SetInt("slither_head", head);
         }
-        else if (v == 10)
+        else if (head == 10)
         {
-            transform.GetChild(v).gameObject.SetActive(true);
-            v = v + 1; PlayerPrefs.SetInt("slither_head", v);
+            transform.GetChild(head).gameObject.SetActive(true);
+            head = head + 1; PlayerPrefs.SetInt("slither_head", head);
         }
-        else if (v == 11)
+        else if (head == 11)
         {
-            transform.GetChild(v).gameObject.SetActive(true);
-            v = 0; PlayerPrefs.SetInt("slither_head", v);
+            transform.GetChild(head).gameObject.SetActive(true);
+            head = 0; PlayerPrefs.SetInt("slither_head", head);
         }
     }
 

@@ -11,17 +11,17 @@ public class small_speaker_anim : MonoBehaviour
 
     public void normal()
     {
-        Vector3 v3 = transform.GetChild(0).gameObject.transform.localScale;
-        v3.y = v3.y + value;
-        transform.GetChild(0).gameObject.transform.localScale = v3;
+        Vector3 scale = transform.GetChild(0).gameObject.transform.localScale;
+        scale.y = scale.y + value;
+        transform.GetChild(0).gameObject.transform.localScale = scale;
         Invoke("small", 0.5f);
 
     }
     public void small()
     {
-        Vector3 v3 = transform.GetChild(0).gameObject.transform.localScale;
-        v3.y = v3.y - value;
-        transform.GetChild(0).gameObject.transform.localScale = v3;
+        Vector3 scale = transform.GetChild(0).gameObject.transform.localScale;
+        scale.y = scale.y - value;
+        transform.GetChild(0).gameObject.transform.localScale = scale;
         Invoke("normal", 0.5f);
 
     }
